@@ -1,0 +1,54 @@
+using System;
+using Synenia.YapTools.SystemWindows;
+
+namespace Synenia.YapTools.DziennikZdarzen
+{
+    public enum YapDziennikZdarzenTyp { Brak, Windows };
+
+    /// <summary>
+    /// Chooses a log backend from YapDziennikZdarzenTyp and forwards every call to it.
+    /// </summary>
+    public class YapDziennikZdarzenKontroler : IYapDziennikZdarzenKontroler
+    {
+        private IYapDziennikZdarzenKontroler _DziennikZdarzenKontroler;
+
+        public YapDziennikZdarzenKontroler(YapDziennikZdarzenTyp DziennikZdarzen, string Nazwa)
+        {
+            switch (DziennikZdarzen)
+            {
+                case YapDziennikZdarzenTyp.Windows:
+                    _DziennikZdarzenKontroler = new YapDziennikZdarzenWindowsKontroler(Nazwa);
+                    break;
+                // With Brak no backend is created, so any later call through this object
+                // dereferences null and throws.
+                case YapDziennikZdarzenTyp.Brak:
+                    break;
+                default:
+                    throw new Exception("Nie obsługiwany typ dziennik zdarzeń.");
+            }
+        }
+        /// <summary>
+        /// Forwards to the backend; this requires a type other than Brak.
+        /// </summary>
+        public void DodajBlad(string Tekst)
+        {
+            this._DziennikZdarzenKontroler.DodajBlad(Tekst);
+        }
+        public void DodajInformacje(string Tekst)
+        {
+            this._DziennikZdarzenKontroler.DodajInformacje(Tekst);
+        }
+        public void DodajUwage(string Tekst)
+        {
+            this._DziennikZdarzenKontroler.DodajUwage(Tekst);
+        }
+        public string DziennikZdarzenNazwa
+        {
+            get
+            {
+                return this._DziennikZdarzenKontroler.DziennikZdarzenNazwa;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Synenia.YapTools.LogWyjatek
+{
+    /// <summary>
+    /// Installs a process-wide handler that appends unhandled exceptions to a daily file under
+    /// ErrorLog beside the assembly.
+    /// </summary>
+    public class YapLogWyjatekKontroler
+    {
+        public static void LogWyjatek()
+        {
+            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(NieRozpoznanyWyjatekAplikacji);
+            // ThrowException keeps UI-thread exceptions from the Forms error dialog, so they reach
+            // the AppDomain handler instead.
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+        }
+
+        private static void NieRozpoznanyWyjatekAplikacji(object sender, UnhandledExceptionEventArgs e)
+        {
+            // The folder is created on first use, so the handler works on a fresh install.
+            string wykonywalnyCatalog = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\ErrorLog\\";
+            if (!Directory.Exists(wykonywalnyCatalog))
+            {
+                Directory.CreateDirectory(wykonywalnyCatalog);
+            }
+
+            string plik;
+            int rok = System.DateTime.Now.Year;
+            int miesie = System.DateTime.Now.Month;
+            int dzie = System.DateTime.Now.Day;
+            // Builds a yyyyMMdd name with zero padding, e.g. 3 May of year 2024 gives
+            // "20240503.errlog", so one file collects a whole day's crashes.
+            string s = "";
+            s += rok.ToString();
+            if (miesie < 10)
+            {
+                s = s + "0" + miesie.ToString();
+            }
+            else
+            {
+                s += miesie.ToString();
+            }
+
+            if (dzie < 10)
+            {
+                s = s + "0" + dzie.ToString();
+            }
+            else
+            {
+                s += dzie.ToString();
+            }
+            s = s + ".errlog";
+
+            try
+            {
+                plik = wykonywalnyCatalog + s;
+                // AppendText creates the file if absent and adds to it otherwise.
+                StreamWriter writer = File.AppendText(plik);
+                writer.WriteLine("UNHANDLED EXCEPTION: " + System.DateTime.Now + ". Stack trace:");
+                writer.WriteLine(e.ExceptionObject.ToString());
+                writer.WriteLine("");
+                writer.Close();
+
+                MessageBox.Show(
+                    "Wykryto niezidentyfikowany błąd programu. " +
+                    "Program zostanie zamknięty." + "\nPlik " +
+                    plik +
+                    "zawiera informacje pomocne przy zlokalizowaniu źródła błędu.\n" +
+                    "Proszę skontaktować się z Administratorem systemu.",
+                    "Nieznany błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (IOException ee)
+            {
+                MessageBox.Show(
+                    "Bład podczas zapisu dziennika błędów: " +
+                    ee.Message);
+            }
+        }
+    }
+}
