@@ -3,7 +3,7 @@ using Synenia.YapTools.SystemWindows;
 
 namespace Synenia.YapTools.DziennikZdarzen
 {
-    public enum YapDziennikZdarzenTyp { Brak, Windows };
+    public enum YapDziennikZdarzenTyp { Brak, Windows, Serwis };
 
     /// <summary>
     /// Chooses a log backend from YapDziennikZdarzenTyp and forwards every call to it.
@@ -17,6 +17,8 @@ namespace Synenia.YapTools.DziennikZdarzen
             switch (DziennikZdarzen)
             {
                 case YapDziennikZdarzenTyp.Windows:
+                // A service writes to the Windows event log too, under the name it is given.
+                case YapDziennikZdarzenTyp.Serwis:
                     _DziennikZdarzenKontroler = new YapDziennikZdarzenWindowsKontroler(Nazwa);
                     break;
                 // With Brak no backend is created, so any later call through this object

@@ -58,43 +58,5 @@ namespace Synenia.YapTools.Email
                 throw new Exception("Błąd wysłania wiadomości: " + ex.Message, ex);
             }
         }
-        /// <summary>
-        /// Not called by Send; this is a second sending path through EASendMail.
-        /// </summary>
-        private void SendDLL(string Client, string Title, string Message)
-        {
-            try
-            {
-                EASendMail.SmtpMail oMail = new EASendMail.SmtpMail("TryIt");
-                EASendMail.SmtpClient oSmtp = new EASendMail.SmtpClient();
-
-                oSmtp.Timeout = 120;
-
-                // Set sender email address
-                oMail.From = _Sender_EmailAddress;
-
-                // Set recipient email address
-                oMail.To = Client;
-
-                // Set email subject
-                oMail.Subject = Title;
-                oMail.TextBody = Message;
-
-                EASendMail.SmtpServer oServer = new EASendMail.SmtpServer(_SMTP_Address);
-
-                oServer.User = _SMTP_Login;
-                oServer.Password = _SMTP_Pass;
-
-                oServer.Port = Convert.ToInt32(_SMTP_Port);
-                //// Detect SSL/TLS connection automatically
-                oServer.ConnectType = EASendMail.SmtpConnectType.ConnectSSLAuto;
-
-                oSmtp.SendMail(oServer, oMail);
-            }
-            catch (Exception ex)
-            {
-                throw new Exception("Błąd wysłania wiadomości: " + ex.Message, ex);
-            }
-        }
     }
 }
