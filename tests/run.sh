@@ -10,7 +10,7 @@ export MONO_IOMAP=all LANG=pl_PL.UTF-8
 # The stand-ins' environment (the README names each stand-in).
 out="$root/tests/Synenia.Tests/bin/Release/net48"
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-mono "$runner" "$out/Synenia.Tests.dll" -noappdomain -parallel none -xml "$root/.tmp/xunit.xml" | tee "$root/.tmp/xunit.log"
+mono "$runner" "$out/Synenia.Tests.dll" -noappdomain -parallel none -xml "$root/.tmp/xunit.xml" "$@" | tee "$root/.tmp/xunit.log"
 python3 - "$root/.tmp/xunit.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 t = ET.parse(sys.argv[1]).getroot()
