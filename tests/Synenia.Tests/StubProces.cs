@@ -33,7 +33,7 @@ namespace Synenia.Tests
         {
             get
             {
-                string Katalog = AppDomain.CurrentDomain.BaseDirectory;
+                string Katalog = Path.GetDirectoryName(typeof(StubProces).Assembly.Location);
                 while (!Directory.Exists(Path.Combine(Katalog, "stubs")))
                     Katalog = Path.GetDirectoryName(Katalog.TrimEnd('/'));
                 return Path.Combine(Katalog, "stubs");
