@@ -1,3 +1,4 @@
+using System;
 using Synenia.Driver;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDevice.Enums;
@@ -5,8 +6,19 @@ using Synenia.Driver.YapDigiSM120TCPDevice.Enums;
 
 namespace YapDigiSM120TCPDevice
 {
-    public class YapDigiSm120TcpEncoder
+    public partial class YapDigiSm120TcpEncoder
     {
+        /// <summary>
+        /// Encodes the command for the Yapdigi SM 120
+        /// </summary>
+        /// <param name="buffer">Buffer</param>
+        /// <param name="i">Current index for buffer</param>
+        /// <param name="commandType">Request command type Identifier</param>
+        public void EncodeCommandToBuffer(ref byte[] buffer, ref int i, YapTcpCommandTypes commandType)
+        {
+            EncodeCommandToBuffer(ref buffer, ref i, commandType, YapDigiSm120TcpSupportedFileTypes.Unknown);
+        }
+
         public byte[] EncodeCommand(YapTcpCommandTypes command, YapDigiSm120TcpSupportedFileTypes fileType)
         {
             byte[] sendBuffer = new byte[2];
@@ -46,6 +58,16 @@ namespace YapDigiSM120TCPDevice
             sendBuffer[i++] = byteArray[1];
             sendBuffer[i++] = byteArray[2];
             sendBuffer[i++] = byteArray[3];
+        }
+
+        public static byte[] ToByte(string data, int length)
+        {
+            byte[] price = new byte[length];
+            // Each output byte is read from two hex characters, so data needs at least 2 * length
+            // characters or indexing throws; for example "0D0A" with length 2 gives 0x0D, 0x0A.
+            for (int i = 0, j = 0; i < length; i++, j = j + 2)
+                price[i] = Convert.ToByte(data[j].ToString() + data[j + 1].ToString(), 16);
+            return price;
         }
     }
 }

@@ -1,6 +1,5 @@
 using Synenia.Driver.YapDigiDevice.Enums;
 using Synenia.Driver.YapDigiDevice.Jobs;
-using Synenia.Driver.YapDigiDevice.Tcp.Jobs.Diagnostic;
 using Synenia.Driver.YapDigiSM120TCPDevice.Enums;
 using Synenia.Driver.YapDigiSM120TCPDevice.Jobs;
 using YapDigiSM120TCPDevice.Jobs.Specification;

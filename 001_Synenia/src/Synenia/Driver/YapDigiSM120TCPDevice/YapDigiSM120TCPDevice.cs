@@ -4,7 +4,6 @@ using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDevice.Enums;
 using Synenia.Driver.YapDevice.Exceptions;
 using Synenia.Driver.YapDigiDevice.Jobs;
-using Synenia.Driver.YapDigiDevice.Tcp;
 using Synenia.Driver.YapDigiSM120TCPDevice.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice;
 using YapDigiSM120TCPDevice;

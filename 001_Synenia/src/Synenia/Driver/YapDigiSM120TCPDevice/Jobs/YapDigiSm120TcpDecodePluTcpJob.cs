@@ -3,7 +3,6 @@ using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDevice.Enums;
 using Synenia.Driver.YapDigiDevice.Jobs;
 using Synenia.Driver.YapDigiDevice.Utils;
-using Synenia.Driver.YapDevice.Utils;
 using Synenia.Driver.YapDigiSM120TCPDevice.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 using Synenia.Driver.YapDigiFiles;
