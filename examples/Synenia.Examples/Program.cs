@@ -10,6 +10,7 @@ namespace Synenia.Examples
     {
         private static readonly Dictionary<string, Action<string[]>> _Przyklady = new Dictionary<string, Action<string[]>>
         {
+            { "001", Przyklad001.Uruchom },
             { "002", Przyklad002.Uruchom },
             { "004", Przyklad004.Uruchom },
             { "005", Przyklad005.Uruchom },

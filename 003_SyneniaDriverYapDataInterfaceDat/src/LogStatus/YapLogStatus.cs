@@ -4,7 +4,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.LogStatus
 {
 	#region INTERFACE
 
-	internal interface IYapLogStatus
+	public interface IYapLogStatus
 	{
 		int BladID { get; set; }
 		string BladOpis { get; set; }

@@ -500,6 +500,21 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 		{}
 
 		/// <summary>
+		/// Eksport nie jest obsługiwany dla PelroRo
+		/// </summary>
+		public void Ekportuj()
+		{
+		}
+
+		/// <summary>
+		/// PelroRo nie generuje obiektów: zawsze null
+		/// </summary>
+		public object GenerujObiekt(object Typ)
+		{
+			return null;
+		}
+
+		/// <summary>
 		/// Only devices flagged OnLine are checked; each is pinged 10 times and reported ONLINE
 		/// when at least 7 replies come back (70%).
 		/// </summary>

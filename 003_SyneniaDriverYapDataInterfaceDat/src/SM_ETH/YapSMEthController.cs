@@ -24,7 +24,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
     internal class YapSMEthController : IYapDataObjectKontroler
     {
         #region pola prywatne
-        private YapArgs _YapArgs = null;
+        private YapArgs _YapArgs;
         private YapSmEth_File _Dane_Obiekt = null;  //obiekt danychh
         private int _ParametrI = 0;                 //paramerty
         private int _ParametrT = 0;                  //paramerty

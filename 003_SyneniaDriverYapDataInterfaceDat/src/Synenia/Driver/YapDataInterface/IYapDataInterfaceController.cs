@@ -4,7 +4,6 @@ namespace Synenia.Driver.YapDataInterface {
     using DataObjects.LogStatus;
     using DataObjects.YapNET;
     using System.Collections.Generic;
-    using YapLogController;
 
     /// <summary>
     /// Interfejs kontrolera danych

@@ -10,7 +10,6 @@ using Synenia.Driver.YapDataInterface.DataObjects.Brarito ;
 using Synenia.Driver.YapDataInterface.DataObjects.PelroRo;
 using Synenia.Driver.YapDataInterface.Enums;
 using Synenia.YapLog;
-using Synenia.YapLog.Enums;
 using Synenia.YapTools;
 
 using Synenia.Driver.YapDigiFiles;

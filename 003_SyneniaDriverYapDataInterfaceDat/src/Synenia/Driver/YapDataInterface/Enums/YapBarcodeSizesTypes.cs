@@ -1,0 +1,10 @@
+namespace Synenia.Driver.YapDataInterface.Enums
+{
+    /// <summary>
+    /// Rozmiar kodu kreskowego na etykiecie.
+    /// </summary>
+    public enum YapBarcodeSizesTypes
+    {
+        Standard = 0
+    }
+}

@@ -1,0 +1,12 @@
+namespace Synenia.Driver.YapDataInterface.Enums
+{
+    /// <summary>
+    /// Polecenie dla danych.
+    /// </summary>
+    public enum YapDataActionTypes
+    {
+        Unknown = 0,
+        Read,
+        Write
+    }
+}
