@@ -12,6 +12,7 @@ namespace Synenia.Examples
         {
             { "001", Przyklad001.Uruchom },
             { "002", Przyklad002.Uruchom },
+            { "003", Przyklad003.Uruchom },
             { "004", Przyklad004.Uruchom },
             { "005", Przyklad005.Uruchom },
         };
