@@ -11,6 +11,7 @@ namespace Synenia.Examples
     {
         private static readonly Dictionary<string, Action<string[]>> _Formaty = new Dictionary<string, Action<string[]>>
         {
+            { "YapNET", YapNET },
         };
 
         public static void Uruchom(string[] args)

@@ -296,7 +296,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 pElOption.AppendChild(nValue);
                 nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.Numer.ToString()));
 
-                ImageFile = FilePathCatalog + @"\" + pEl.Numer.ToString() + ".png";
+                ImageFile = Path.Combine(FilePathCatalog, pEl.Numer.ToString() + ".png");
                 // Image.Save with a bare path picks the format from the file name only in some
                 // cases. The file name says png, but the format used is whatever Save defaults to.
                 pEl.Obraz.Save(ImageFile);
@@ -943,10 +943,10 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("Price");
-                    // The price is written with two decimals and a '.' separator, for example 12.5
-                    // gives "12.50". On import XmlConvert parses it with '.' and multiplies by
-                    // 100.
-                    nItem.AppendChild(_XMLKontroler.CreateTextNode((item.Price.ToString("0.00").Replace(",", "."))));
+                    // Price holds hundredths. It is written in units with two decimals and a '.'
+                    // separator, for example 1250 gives "12.50". On import XmlConvert parses it
+                    // with '.' and multiplies by 100.
+                    nItem.AppendChild(_XMLKontroler.CreateTextNode(((item.Price / 100.0).ToString("0.00").Replace(",", "."))));
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("Tare");
@@ -958,9 +958,9 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("SellByTime");
-                    // Writes the time text with the colons removed, then takes four characters
-                    // starting at index 1.
-                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.SellByTime.ToString().Replace(":", "").Substring(1, 4)));
+                    // Writes the time text with the colons removed, then takes the first four
+                    // characters (HHmm), as import reads them.
+                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.SellByTime.ToString().Replace(":", "").Substring(0, 4)));
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("UsedByDate");
@@ -972,7 +972,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("PackedTime");
-                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.PackedTime.ToString().Replace(":", "").Substring(1, 4)));
+                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.PackedTime.ToString().Replace(":", "").Substring(0, 4)));
                     nItems.AppendChild(nItem);
 
                     int nTraceability = 0;
@@ -2090,7 +2090,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     presetKey.ImageNumber = Int32.Parse(pElTmp.SelectSingleNode("ImageNumber").InnerText);
                     presetKey.ImageFile = pElTmp.SelectSingleNode("ImageFile").InnerText;
                     presetKey.DisplayNumber = Int32.Parse(pElTmp.SelectSingleNode("DisplayNumber").InnerText);
-                    presetKey.PresetColor = (YapPresetColorTypes)Int32.Parse(pElTmp.SelectSingleNode("DisplayNumber").InnerText);
+                    presetKey.PresetColor = (YapPresetColorTypes)Int32.Parse(pElTmp.SelectSingleNode("PresetColor").InnerText);
                     presetKey.PositionX = Int32.Parse(pElTmp.SelectSingleNode("PositionX").InnerText);
                     presetKey.PositionY = Int32.Parse(pElTmp.SelectSingleNode("PositionY").InnerText);
                     presetKey.PageNumber = Int32.Parse(pElTmp.SelectSingleNode("PageNumber").InnerText);
@@ -2297,10 +2297,9 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     _PolePLU.SellByDate = Convert.ToInt16(pElTmp.SelectSingleNode("SellByDate").InnerText);
 
                     PluTimeHour = pElTmp.SelectSingleNode("SellByTime").InnerText;
-                    // Pads the time text on the left with '0', to a total width of 5 minus its
-                    // length. The first two characters become hours and the next two minutes, so
-                    // the text needs at least 4 characters after padding.
-                    PluTimeHour = PluTimeHour.PadLeft(4 - PluTimeHour.Length + 1, '0');
+                    // Pads the time text on the left with '0' to 4 digits. The first two
+                    // characters become hours and the next two minutes.
+                    PluTimeHour = PluTimeHour.PadLeft(4, '0');
                     _PolePLU.SellByTime = new TimeSpan(Int32.Parse(PluTimeHour.Substring(0, 2)), Int32.Parse(PluTimeHour.Substring(2, 2)), 0);
 
                     _PolePLU.UsedByDate = Convert.ToInt16(pElTmp.SelectSingleNode("UsedByDate").InnerText);
@@ -2308,7 +2307,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     _PolePLU.PackedDate = Convert.ToInt16(pElTmp.SelectSingleNode("PackedDate").InnerText);
 
                     PluTimeHour = pElTmp.SelectSingleNode("PackedTime").InnerText;
-                    PluTimeHour = PluTimeHour.PadLeft(4 - PluTimeHour.Length + 1, '0');
+                    PluTimeHour = PluTimeHour.PadLeft(4, '0');
                     _PolePLU.PackedTime = new TimeSpan(Int32.Parse(PluTimeHour.Substring(0, 2)), Int32.Parse(PluTimeHour.Substring(2, 2)), 0);
 
                     if (pElTmp.SelectSingleNode("Traceability").InnerText == "1")
