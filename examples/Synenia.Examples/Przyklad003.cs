@@ -12,6 +12,9 @@ namespace Synenia.Examples
         private static readonly Dictionary<string, Action<string[]>> _Formaty = new Dictionary<string, Action<string[]>>
         {
             { "YapNET", YapNET },
+            { "Brarito_DigiScales_V1", a => Brarito("Brarito_DigiScales_V1", a) },
+            { "Brarito_DigiScales_V2", a => Brarito("Brarito_DigiScales_V2", a) },
+            { "Brarito_InScalesInSklad_V1", a => Brarito("Brarito_InScalesInSklad_V1", a) },
         };
 
         public static void Uruchom(string[] args)

@@ -1179,6 +1179,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                     }
                     // zapis przykładowego pliku konfiguracji
                     KonfiguracjaUrzadzeniaZapisz();
+                    _Dane_Obiekt.DeviceList.Clear();
                 }
 
                 if (File.Exists(_KonfiguracjaSciezka + "\\Urzadzenia_OR.xml"))
@@ -1695,6 +1696,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
                     // zapis przykładowego pliku konfiguracji
                     KonfiguracjaGrupyZapisz();
+                    _Dane_Obiekt.GroupsList.Clear();
                 }
 
                 string configFileName;
@@ -1702,7 +1704,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
                 if (File.Exists(_KonfiguracjaSciezka + "\\Grupy_OR.xml"))
                 {
-                    configFileName = _KonfiguracjaSciezka + "\\Grupy_OR.xml";
+                    configFileName = "Grupy_OR.xml";
                     _YapLogController.LogAplikacjaDodaj(EventLogEntryType.Warning, DateTime.Now, "", "", "", "Użyto zastępczy plik konfiguracji grup.");
                 }
 

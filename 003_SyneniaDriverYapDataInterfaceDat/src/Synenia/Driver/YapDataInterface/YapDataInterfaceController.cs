@@ -317,9 +317,7 @@ namespace Synenia.Driver.YapDataInterface
                 _LogKontroler.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DanePlik, "", "", "Odczytano parametry konfiguracyjne.");
                 break;
               case YapDataTypes.Clear:
-                // The Clear case here casts to IYapNET_File, not to the interface used by the
-                // other cases in this branch.
-                _LogKontroler.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DanePlik, "", "", "Kasowanie danych: " + ((IYapNET_File)_Kontroler.DaneObiekt).ClearDataType.ToString() + " ");
+                _LogKontroler.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DanePlik, "", "", "Kasowanie danych: " + ((IYapLanvovo_File)_Kontroler.DaneObiekt).ClearDataType.ToString() + " ");
                 break;
               default:
                 throw new Exception("Nieznanaty typ danych: " + tTyp.ToString());
@@ -450,9 +448,9 @@ namespace Synenia.Driver.YapDataInterface
         Object tTmpObiekt;
         try
         {
-          // The device type depends on the file format, not on the request. SM_ETH, PelroRo and
-          // DigiScales V2 requests with devices throw here. A request with zero Device nodes
-          // succeeds for any format.
+          // The device type depends on the file format, not on the request. SM_ETH and PelroRo
+          // requests with devices throw here. A request with zero Device nodes succeeds for any
+          // format.
           foreach (Object tTmpUrzObiekt in tNodeFile.SelectSingleNode("Devices").SelectNodes("Device"))
           {
             tTmpItem = (XmlNode)tTmpUrzObiekt;
@@ -470,6 +468,7 @@ namespace Synenia.Driver.YapDataInterface
                 tUrzItern.Add(tTmpObiekt);
                 break;
               case YapDataFileTypes.Brarito_DigiScales_V1:
+              case YapDataFileTypes.Brarito_DigiScales_V2:
               case YapDataFileTypes.Brarito_InScalesInSklad_V1:
                 tTmpObiekt = new YapLanvovo_Device();
                 ((IYapLanvovo_Device)tTmpObiekt).Adres = tTmpItem.SelectSingleNode("Ip").InnerText;
@@ -609,6 +608,7 @@ namespace Synenia.Driver.YapDataInterface
           Opis = ((IYapSmEth_File)this._Dane).DeviceList[0].Nazwa.ToString();
           break;
         case YapDataFileTypes.Brarito_DigiScales_V1:
+        case YapDataFileTypes.Brarito_DigiScales_V2:
         case YapDataFileTypes.Brarito_InScalesInSklad_V1:
           ID = ((IYapLanvovo_File)this._Dane).DeviceList[0].Adres.ToString();
           Opis = ((IYapLanvovo_File)this._Dane).DeviceList[0].Nazwa.ToString();
