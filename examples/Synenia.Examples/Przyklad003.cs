@@ -15,6 +15,8 @@ namespace Synenia.Examples
             { "Brarito_DigiScales_V1", a => Brarito("Brarito_DigiScales_V1", a) },
             { "Brarito_DigiScales_V2", a => Brarito("Brarito_DigiScales_V2", a) },
             { "Brarito_InScalesInSklad_V1", a => Brarito("Brarito_InScalesInSklad_V1", a) },
+            { "SM_ETH", SmEth },
+            { "PelroRo_V1", PelroRo },
         };
 
         public static void Uruchom(string[] args)
