@@ -3,16 +3,6 @@ using System.Collections.Generic;
 namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 {
     /// <summary>
-    /// Interfejs reklamy
-    /// </summary>
-    public interface IYapNETAdvertisement
-    {
-        int TextNumber { get; set; }
-        string LabelNumber { get; set; }
-        List<IYapDataTextAndFont> TextLineList { get; set; }
-    }
-
-    /// <summary>
     /// Reklama: numer tekstu, numer etykiety i linie tekstu. -1 oznacza numer jeszcze nienadany.
     /// </summary>
     internal class YapNETAdvertisement : IYapNETAdvertisement

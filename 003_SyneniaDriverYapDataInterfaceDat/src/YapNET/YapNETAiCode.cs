@@ -4,17 +4,6 @@ using Synenia.Driver.YapDataInterface.DataObjects.YapNET.Items;
 namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 {
     /// <summary>
-    /// Interfejs kodu AI
-    /// </summary>
-    public interface IYapNETAiCode
-    {
-        int Number { get; set; }
-        string Name { get; set; }
-        IYapNETAiCodeItem FieldDefault { get; set; }
-        List<IYapNETAiCodeItem> ItemList { get; set; }
-    }
-
-    /// <summary>
     /// Kod AI: numer, nazwa, pole domyślne i lista pól. -1 oznacza numer jeszcze nienadany.
     /// </summary>
     internal class YapNETAiCode : IYapNETAiCode

@@ -4,17 +4,6 @@ using Synenia.Driver.YapDataInterface.DataObjects.YapNET.Items;
 namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 {
     /// <summary>
-    /// Interfejs formatu kodu kreskowego
-    /// </summary>
-    public interface IYapNETBarcode
-    {
-        int Number { get; set; }
-        string Name { get; set; }
-        string Type { get; set; }
-        List<IYapNETBarcodeItem> ItemList { get; set; }
-    }
-
-    /// <summary>
     /// Format kodu kreskowego: numer, nazwa, typ i lista pól. -1 oznacza numer jeszcze nienadany.
     /// </summary>
     internal class YapNETBarcode : IYapNETBarcode
