@@ -19,16 +19,25 @@ namespace Synenia.Examples
 
         private static int Main(string[] args)
         {
-            Action<string[]> Przyklad;
-            if (args.Length == 0 || !_Przyklady.TryGetValue(args[0], out Przyklad))
+            return Wybierz(_Przyklady, args, "Synenia.Examples.exe") ? 0 : 2;
+        }
+
+        /// <summary>
+        /// Runs the entry that the first argument names with the remaining arguments; with no such
+        /// entry prints the usage under Nazwa and returns false.
+        /// </summary>
+        internal static bool Wybierz(Dictionary<string, Action<string[]>> Wpisy, string[] args, string Nazwa)
+        {
+            Action<string[]> Wpis;
+            if (args.Length == 0 || !Wpisy.TryGetValue(args[0], out Wpis))
             {
-                Console.WriteLine("Użycie: Synenia.Examples.exe " + string.Join("|", _Przyklady.Keys) + " [argumenty]");
-                return 2;
+                Console.WriteLine("Użycie: " + Nazwa + " " + string.Join("|", Wpisy.Keys) + " [argumenty]");
+                return false;
             }
             string[] Reszta = new string[args.Length - 1];
             Array.Copy(args, 1, Reszta, 0, Reszta.Length);
-            Przyklad(Reszta);
-            return 0;
+            Wpis(Reszta);
+            return true;
         }
     }
 }

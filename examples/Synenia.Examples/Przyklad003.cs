@@ -21,15 +21,7 @@ namespace Synenia.Examples
 
         public static void Uruchom(string[] args)
         {
-            Action<string[]> Format;
-            if (args.Length == 0 || !_Formaty.TryGetValue(args[0], out Format))
-            {
-                Console.WriteLine("Użycie: 003 " + string.Join("|", _Formaty.Keys) + " [argumenty]");
-                return;
-            }
-            string[] Reszta = new string[args.Length - 1];
-            Array.Copy(args, 1, Reszta, 0, Reszta.Length);
-            Format(Reszta);
+            Program.Wybierz(_Formaty, args, "003");
         }
     }
 }

@@ -53,15 +53,7 @@ namespace Synenia.Examples
 
         public static void Uruchom(string[] args)
         {
-            Action<string[]> Zadanie;
-            if (args.Length == 0 || !_Zadania.TryGetValue(args[0], out Zadanie))
-            {
-                Console.WriteLine("Użycie: 005 " + string.Join("|", _Zadania.Keys) + " [argumenty]");
-                return;
-            }
-            string[] Reszta = new string[args.Length - 1];
-            Array.Copy(args, 1, Reszta, 0, Reszta.Length);
-            Zadanie(Reszta);
+            Program.Wybierz(_Zadania, args, "005");
         }
     }
 }

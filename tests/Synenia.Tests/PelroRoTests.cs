@@ -82,11 +82,7 @@ namespace Synenia.Tests
         [Fact]
         public void Raport_z_bledami_idzie_do_Admin1_i_Admin2_a_bez_EmailSendStatus_nic()
         {
-            string Przyklady = Path.Combine(Path.GetDirectoryName(StubProces.KatalogStubs), "examples", "Synenia.Examples", "bin",
-                Path.GetFileName(Path.GetDirectoryName(Path.GetDirectoryName(typeof(PelroRoTests).Assembly.Location))), "net48");
-            string Program = Path.Combine(StubProces.NowyKatalog(), "Synenia.Examples.exe");
-            foreach (string Plik in Directory.GetFiles(Przyklady))
-                File.Copy(Plik, Path.Combine(Path.GetDirectoryName(Program), Path.GetFileName(Plik)));
+            string Program = StubProces.KopiaPrzykladow();
             string Poczta = StubProces.NowyKatalog();
             string Wyjscie = "";
             using (var Serwer = new StubProces("smtp_starttls.py", "--cert", Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), "--out", Poczta, "--login", "waga", "--password", "tajne"))
@@ -133,10 +129,8 @@ namespace Synenia.Tests
 
             Kontroler.DeviceOnLineCheck();
 
-            string Log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                "SyneniaPlus", "YapNetDriver", "Log", DateTime.Now.ToString("yyyy_MM_dd") + ".log");
             Assert.Equal(new[] { "Urządzenie ID: \t127.0.0.1\t" + Opis + "\tSprawdzenie status online: ONLINE" },
-                File.ReadAllLines(Log, Encoding.GetEncoding(1250)).Where(l => l.Contains(Opis)).Select(l => l.Substring(l.IndexOf("Urządzenie ID:"))));
+                File.ReadAllLines(StubProces.LogDomyslny, Encoding.GetEncoding(1250)).Where(l => l.Contains(Opis)).Select(l => l.Substring(l.IndexOf("Urządzenie ID:"))));
             Exception Blad = Assert.Throws<Exception>(() => Import(Urzadzenia(Opis)));
             Assert.Equal("Zła ilość parametrów", Blad.Message);
         }

@@ -40,6 +40,30 @@ namespace Synenia.Tests
             }
         }
 
+        /// <summary>
+        /// A copy of the built examples program in a new folder, so that a test can give it a .config
+        /// of its own or let it write beside itself; returns the path of Synenia.Examples.exe.
+        /// </summary>
+        public static string KopiaPrzykladow()
+        {
+            string Przyklady = Path.Combine(Path.GetDirectoryName(KatalogStubs), "examples", "Synenia.Examples", "bin",
+                Path.GetFileName(Path.GetDirectoryName(Path.GetDirectoryName(typeof(StubProces).Assembly.Location))), "net48");
+            string Katalog = NowyKatalog();
+            foreach (string Plik in Directory.GetFiles(Przyklady))
+                File.Copy(Plik, Path.Combine(Katalog, Path.GetFileName(Plik)));
+            return Path.Combine(Katalog, "Synenia.Examples.exe");
+        }
+
+        /// <summary>Today's file of the default log (YapLogController()).</summary>
+        public static string LogDomyslny
+        {
+            get
+            {
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                    "SyneniaPlus", "YapNetDriver", "Log", DateTime.Now.ToString("yyyy_MM_dd") + ".log");
+            }
+        }
+
         /// <summary>A new empty folder under the system's temporary folder.</summary>
         public static string NowyKatalog()
         {

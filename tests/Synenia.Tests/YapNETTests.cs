@@ -353,8 +353,7 @@ namespace Synenia.Tests
         /// <summary>Linie dopisane przez akcję do dziennego pliku domyślnego logu.</summary>
         static string[] NoweLinieLogu(Action Akcja)
         {
-            string Log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                "SyneniaPlus", "YapNetDriver", "Log", DateTime.Now.ToString("yyyy_MM_dd") + ".log");
+            string Log = StubProces.LogDomyslny;
             long Poczatek = File.Exists(Log) ? new FileInfo(Log).Length : 0;
             Akcja();
             byte[] Bajty = File.ReadAllBytes(Log);

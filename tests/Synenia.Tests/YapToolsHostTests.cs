@@ -109,13 +109,10 @@ namespace Synenia.Tests
         {
             // The examples program, copied to a new folder, installs LogWyjatek and throws; with no
             // display its message box fails after the file is written.
-            string Przyklady = Path.Combine(Path.GetDirectoryName(StubProces.KatalogStubs), "examples", "Synenia.Examples", "bin",
-                Path.GetFileName(Path.GetDirectoryName(Path.GetDirectoryName(typeof(YapToolsHostTests).Assembly.Location))), "net48");
-            string Katalog = StubProces.NowyKatalog();
-            foreach (string Plik in Directory.GetFiles(Przyklady))
-                File.Copy(Plik, Path.Combine(Katalog, Path.GetFileName(Plik)));
+            string Program = StubProces.KopiaPrzykladow();
+            string Katalog = Path.GetDirectoryName(Program);
             string Id = Guid.NewGuid().ToString("N");
-            var Start = new ProcessStartInfo("mono", "\"" + Path.Combine(Katalog, "Synenia.Examples.exe") + "\" 005 wyjatek " + Id) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            var Start = new ProcessStartInfo("mono", "\"" + Program + "\" 005 wyjatek " + Id) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             Start.EnvironmentVariables.Remove("DISPLAY");
             using (Process Proces = Process.Start(Start))
             {
