@@ -19,8 +19,9 @@ namespace Synenia.Examples
     /// flexi.xml, and playlista.xml with the film it names.
     /// 003 SM_ETH FILE W=n I=n [T=n]: writes Sm_Eth.ini beside the 003 assembly (input FILE, report
     /// FILE.raport, signal FILE.sem) and Wagi_Parametry.ini (MovieID 1 for the shipped scale
-    /// 127.0.0.1), imports FILE with those ARGS, prints what it read, writes the report for a status
-    /// of that scale and one of an unknown scale and prints it; then puts the INI files back.
+    /// 127.0.0.1), imports FILE with those ARGS, prints what it read, pings the scales of Wagi.ini and
+    /// prints the log lines, writes the report for a status of that scale and one of an unknown scale
+    /// and prints it; then puts the INI files back.
     /// </summary>
     internal static partial class Przyklad003
     {
@@ -58,6 +59,8 @@ namespace Synenia.Examples
                 }
                 foreach (var Flexi in Dane.FlexiBarcodeList ?? Enumerable.Empty<IYapNETFlexiBarcode>())
                     Console.WriteLine("Flexi barcode " + Flexi.BarcodeNumber + ": flaga " + Flexi.FlagType + ", " + Flexi.FlexiBarcodeDigitNumber + " cyfr");
+                foreach (string Linia in YapNETNoweLinieLogu(Kontroler.DeviceOnLineCheck))
+                    Console.WriteLine(Linia);
 
                 var Statusy = new List<IYapLogStatus>();
                 foreach (string Adres in new[] { "127.0.0.1", "127.0.0.9" })

@@ -178,6 +178,20 @@ namespace Synenia.Tests
         }
 
         [Fact]
+        public void DeviceOnLineCheck_loguje_ONLINE_i_OFFLINE_dla_wag_z_Wagi_ini()
+        {
+            // 240.0.0.1 lies in the reserved class E range, which no host answers.
+            Ini("Wagi.ini", "[1]", "Adres=127.0.0.1", "Nazwa=Waga 1", "[2]", "Adres=240.0.0.1", "Nazwa=Waga 2");
+            Zbiory("plu.txt", Linia(1, 12, "Ser", 2590, "0"));
+            var Kontroler = Import("W=0", "I=0");
+
+            var Linie = YapNETTests.NoweLinieLogu(Kontroler.DeviceOnLineCheck);
+
+            Assert.Contains(Linie, l => l.Contains("127.0.0.1\tWaga 1\tSprawdzenie status online: ONLINE"));
+            Assert.Contains(Linie, l => l.Contains("240.0.0.1\tWaga 2\tSprawdzenie status online: OFFLINE"));
+        }
+
+        [Fact]
         public void Wagi_Parametry_nadpisuje_wage_a_brak_Sm_Eth_ini_zatrzymuje_kontroler()
         {
             Ini("Wagi.ini", "[1]", "Adres=127.0.0.1", "Nazwa=Waga 1", "[2]", "Adres=0", "[3]", "Adres=127.0.0.3", "Nazwa=Waga 3");

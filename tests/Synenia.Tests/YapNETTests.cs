@@ -351,7 +351,7 @@ namespace Synenia.Tests
         }
 
         /// <summary>Linie dopisane przez akcję do dziennego pliku domyślnego logu.</summary>
-        static string[] NoweLinieLogu(Action Akcja)
+        internal static string[] NoweLinieLogu(Action Akcja)
         {
             string Log = StubProces.LogDomyslny;
             long Poczatek = File.Exists(Log) ? new FileInfo(Log).Length : 0;

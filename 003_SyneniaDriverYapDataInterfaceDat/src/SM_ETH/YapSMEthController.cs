@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using Synenia.YapLog;
 using Synenia.YapTools;
 using Synenia.YapTools.Ini;
+using Synenia.YapTools.NET;
 
 using Synenia.Driver.YapDataInterface.DataObjects;
 using Synenia.Driver.YapDataInterface.DataObjects.SM_ETH;
@@ -1679,8 +1680,39 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
 
 
 
+        /// <summary>
+        /// Funkcja sprawdza status online wag: każda waga jest pingowana 10 razy, ONLINE gdy odpowie
+        /// co najmniej 70%
+        /// </summary>
         public void DeviceOnLineCheck()
         {
+            IYapNetKontroler NetKontroler = new YapToolsController().NetKontroler();
+            int ProbyLiczba = 10;
+            int OdpowiedziLiczba = 0;
+            string OnLine;
+
+            foreach (IYapSmEth_Device Urzadzenie in this._Dane_Obiekt.DeviceList)
+            {
+                OdpowiedziLiczba = 0;
+                for (int i = 0; i < ProbyLiczba; i++)
+                {
+                    if (NetKontroler.Ping(Urzadzenie.Adres))
+                    {
+                        OdpowiedziLiczba++;
+                    }
+                }
+
+                OnLine = "Sprawdzenie status online: ";
+                if (((double)OdpowiedziLiczba / ProbyLiczba) * 100 >= 70)
+                {
+                    OnLine += "ONLINE";
+                }
+                else
+                {
+                    OnLine += "OFFLINE";
+                }
+                this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", Urzadzenie.Adres, Urzadzenie.Nazwa, OnLine);
+            }
         }
 
         #endregion
