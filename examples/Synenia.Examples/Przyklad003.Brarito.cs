@@ -16,8 +16,8 @@ namespace Synenia.Examples
     /// <summary>
     /// 003 Brarito_DigiScales_V1|Brarito_DigiScales_V2|Brarito_InScalesInSklad_V1 FILE KONFIG TMP [EVENTLOG]:
     /// imports FILE (configuration from KONFIG), prints what it read and writes the report (the input
-    /// goes to TMP as _ok); a REQ* FILE is a read request, exported to an OUT_ file beside it;
-    /// FILE "online" pings the configured devices.
+    /// goes to TMP as _ok, a PLU file only beside SCALEOK, as INSCALES_ok); a REQ* FILE is a read
+    /// request, exported to an OUT_ file beside it; FILE "online" pings the configured devices.
     /// </summary>
     internal static partial class Przyklad003
     {
@@ -48,7 +48,7 @@ namespace Synenia.Examples
                 Dane.Polecenie = YapDataActionTypes.Read;
                 Dane.DeviceList = Urzadzenia.Cast<IYapLanvovo_Device>().ToList();
                 Kontroler.Eksport((IYapDataObjectFile)Dane);
-                Console.WriteLine("Eksport " + Dane.Type + ": " + Directory.GetFiles(Path.GetDirectoryName(Path.GetFullPath(a[0])), "OUT_*").Max());
+                Console.WriteLine("Eksport " + Dane.Type + ": " + YapNETOstatniOut(a[0]));
                 return;
             }
 

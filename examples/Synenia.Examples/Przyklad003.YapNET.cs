@@ -118,6 +118,8 @@ namespace Synenia.Examples
                     Dane.ImageList.Add(Obraz);
                 }
             }
+            if (Typ == YapDataTypes.PresetKeys)
+                Dane.PresetKeyList = new List<IYapNETPresetKey>();
             if (Typ == YapDataTypes.RTReceipt)
             {
                 var Raport = (YapNETRTReceiptBufferFile)Kontroler.DataControler.GenerujObiekt(YapNETObjectTypes.RTReceiptBufferFile);
@@ -199,7 +201,7 @@ namespace Synenia.Examples
         }
 
         /// <summary>
-        /// The newest OUT_ file beside Plik.
+        /// The newest OUT_ file written for Plik, beside it.
         /// </summary>
         private static string YapNETOstatniOut(string Plik)
         {

@@ -54,15 +54,15 @@ namespace Synenia.Tests
             return "<Group><ID>" + Id + "</ID><BarcodeID>05</BarcodeID><Label1ID>17</Label1ID><Label2ID/><CommodityNameFont>2</CommodityNameFont><AdditionalInformationFont>2</AdditionalInformationFont><IngredientsFont>2</IngredientsFont></Group>";
         }
 
-        /// <summary>A configuration folder with Urzadzenia.xml (two OnLine scales, the first with the play-list DeviceID) and Grupy.xml.</summary>
-        static string Konfiguracja(string DeviceID = "")
+        /// <summary>A configuration folder with Urzadzenia.xml (two OnLine scales, play-list DeviceIDs "71" and "93" when asked) and Grupy.xml.</summary>
+        static string Konfiguracja(bool PlayList = false)
         {
             string K = StubProces.NowyKatalog();
             string Urzadzenia = "";
             for (int i = 1; i <= 2; i++)
                 Urzadzenia += "<Device><ID>" + i + "</ID><Address>127.0.0." + i + "</Address><LabelsFile/><Firmware>100</Firmware><Interface>TCP</Interface><KeyboardsFile/><Model>SM500</Model><Name>Waga " + i
                     + "</Name><OnLine>True</OnLine><Label2ConfigEnable>False</Label2ConfigEnable><Label1IngredientsLineMax>0</Label1IngredientsLineMax><Groups><Group>00000001</Group></Groups>"
-                    + "<DeleteBlankLine>False</DeleteBlankLine><PlayList><DeviceID>" + (i == 1 ? DeviceID : "") + "</DeviceID></PlayList></Device>";
+                    + "<DeleteBlankLine>False</DeleteBlankLine><PlayList><DeviceID>" + (PlayList ? (i == 1 ? "71" : "93") : "") + "</DeviceID></PlayList></Device>";
             File.WriteAllText(Path.Combine(K, "Urzadzenia.xml"), "<Devices>" + Urzadzenia + "</Devices>");
             File.WriteAllText(Path.Combine(K, "Grupy.xml"), "<Groups>" + Grupa("00000001") + "</Groups>");
             return K;
@@ -198,12 +198,12 @@ namespace Synenia.Tests
         [Fact]
         public void Play_lista_zapisuje_kopie_i_usuwa_media_a_import_PLU_ja_przywraca()
         {
-            string K = Konfiguracja("5");
+            string K = Konfiguracja(true);
             string We = StubProces.NowyKatalog();
             string Html = Path.Combine(We, "plu.html");
             File.WriteAllText(Html, "<p>Schab</p>");
             string PL = Path.Combine(We, "PL_0001.xml");
-            File.WriteAllText(PL, "<File><Type>PlayList</Type><Devices><DeviceID>5</DeviceID></Devices><Data><Item><Name>PluPlayList</Name><Items><Item><HtmlFile>" + Html
+            File.WriteAllText(PL, "<File><Type>PlayList</Type><Devices><DeviceID>93</DeviceID></Devices><Data><Item><Name>PluPlayList</Name><Items><Item><HtmlFile>" + Html
                 + "</HtmlFile><VideoFile></VideoFile><BarcodeList><Item>2201010000000</Item><Item>2000020700000</Item></BarcodeList></Item></Items></Item></Data></File>");
             var Kontroler = Nowy(InScales, K, PL);
 
@@ -211,7 +211,7 @@ namespace Synenia.Tests
             Kontroler.LogStatusGeneruj(new List<IYapLogStatus>());
 
             Assert.Equal(YapDataTypes.PlayList, Kontroler.Dane.Type);
-            Assert.Equal("<p>Schab</p>", File.ReadAllText(Path.Combine(K, "PlayListPluTmp", "5", "PLU", "plu.html")));
+            Assert.Equal("<p>Schab</p>", File.ReadAllText(Path.Combine(K, "PlayListPluTmp", "93", "PLU", "plu.html")));
             Assert.False(File.Exists(Html));
             Assert.True(File.Exists(Path.Combine(Tmp(K), "PL_0001.xml_ok")));
 
@@ -219,7 +219,7 @@ namespace Synenia.Tests
             Kontroler = Nowy(InScales, K, Path.Combine(We, "INSCALES"));
             Kontroler.Import();
 
-            var Lista = (Hashtable)Dane(Kontroler).PlayListForPlu["5"];
+            var Lista = (Hashtable)Dane(Kontroler).PlayListForPlu["93"];
             Assert.Equal(new[] { "101", "207" }, Lista.Keys.Cast<string>().OrderBy(p => p));
             Assert.EndsWith("plu.html", ((IYapLanvovo_PlayListPLUItem)Lista["207"]).HtmlFile);
         }

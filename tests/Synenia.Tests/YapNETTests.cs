@@ -129,10 +129,10 @@ namespace Synenia.Tests
         [Fact]
         public void Import_PLU_czyta_numery_nazwy_cene_w_groszach_i_czasy()
         {
-            var Dane = Importuj("PLU", Plu(101, "12.50", "Szynka", "1200", "0830") + Plu(102, "3", "Ser żółty", "800", "0"));
+            var Dane = Importuj("PLU", Plu(101, "19.99", "Szynka", "1200", "0830") + Plu(102, "3", "Ser żółty", "800", "0"));
 
             Assert.Equal(new[] { 101, 102 }, Dane.PluList.Select(p => p.Plu));
-            Assert.Equal(new[] { 1250, 300 }, Dane.PluList.Select(p => p.Price));
+            Assert.Equal(new[] { 1999, 300 }, Dane.PluList.Select(p => p.Price));
             Assert.Equal("Ser żółty", Dane.PluList[1].CommodityTexts[0].Text);
             Assert.Equal(new[] { new TimeSpan(12, 0, 0), new TimeSpan(8, 0, 0) }, Dane.PluList.Select(p => p.SellByTime));
             Assert.Equal(new[] { new TimeSpan(8, 30, 0), TimeSpan.Zero }, Dane.PluList.Select(p => p.PackedTime));

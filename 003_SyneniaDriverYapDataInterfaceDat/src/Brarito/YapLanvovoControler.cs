@@ -2043,7 +2043,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                         _Dane_Obiekt.PlayList.PluPlayListList = XMlImportujPLUPlayList(xn.SelectSingleNode("Items"));
 
                         // tworzenie kopii playlisty dla PLU
-                        BackUpPlayListForPLU(_Dane_Obiekt.PlayList.PluPlayListList, _Dane_Obiekt.DeviceList[0]);
+                        BackUpPlayListForPLU(_Dane_Obiekt.PlayList.PluPlayListList, _Dane_Obiekt.DeviceList.Find(d => d.DeviceID == _Dane_Obiekt.PlayList.DeviceID));
 
                         break;
                     default:

@@ -1178,13 +1178,13 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
                 if (WartoscPar!="")
                 {
                     Urzadzenie.MovieID = Convert.ToInt32(WartoscPar);
-                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Nadpisano parametr dla urządzenia: " + Urzadzenie.MovieID.ToString() + ": MovieID: " + WartoscPar);
+                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Nadpisano parametr dla urządzenia: " + Urzadzenie.ID.ToString() + ": MovieID: " + WartoscPar);
                 }
                 WartoscPar = Ini.Odczytaj(Urzadzenie.Adres, "Firmware");
                 if (WartoscPar != "")
                 {
                     Urzadzenie.Firmware = WartoscPar;
-                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Nadpisano parametr dla urządzenia: " + Urzadzenie.Firmware.ToString() + ": Firmware: " + WartoscPar);
+                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Nadpisano parametr dla urządzenia: " + Urzadzenie.ID.ToString() + ": Firmware: " + WartoscPar);
                 }
                 WartoscPar = Ini.Odczytaj(Urzadzenie.Adres, "Adres");
                 if (WartoscPar != "")

@@ -2286,7 +2286,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     // The price text is parsed culture-independently with '.' and stored as
                     // hundredths. For example, "12.34" becomes 1234. The int cast drops further
                     // digits, so "1.999" becomes 199.
-                    _PolePLU.Price = (int)((System.Xml.XmlConvert.ToDouble(pElTmp.SelectSingleNode("Price").InnerText)) * 100);
+                    _PolePLU.Price = (int)((System.Xml.XmlConvert.ToDecimal(pElTmp.SelectSingleNode("Price").InnerText)) * 100);
 
                     // An empty Tare keeps the default. A missing element throws.
                     if (pElTmp.SelectSingleNode("Tare").InnerText != string.Empty)

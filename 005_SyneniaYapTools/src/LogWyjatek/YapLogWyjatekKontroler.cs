@@ -69,7 +69,7 @@ namespace Synenia.YapTools.LogWyjatek
                     "Wykryto niezidentyfikowany błąd programu. " +
                     "Program zostanie zamknięty." + "\nPlik " +
                     plik +
-                    "zawiera informacje pomocne przy zlokalizowaniu źródła błędu.\n" +
+                    " zawiera informacje pomocne przy zlokalizowaniu źródła błędu.\n" +
                     "Proszę skontaktować się z Administratorem systemu.",
                     "Nieznany błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
