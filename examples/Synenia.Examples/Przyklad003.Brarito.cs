@@ -8,7 +8,6 @@ using Synenia.Driver.YapDataInterface.DataObjects;
 using Synenia.Driver.YapDataInterface.DataObjects.Brarito;
 using Synenia.Driver.YapDataInterface.DataObjects.LogStatus;
 using Synenia.Driver.YapDataInterface.Enums;
-using Synenia.YapLog;
 using Synenia.YapTools;
 
 namespace Synenia.Examples
@@ -31,11 +30,7 @@ namespace Synenia.Examples
             Kontroler.DanePlik = a[0];
             if (a[0] == "online")
             {
-                var Log = new YapLogController();
-                Log.LogAplikacjaDodaj(System.Diagnostics.EventLogEntryType.Information, DateTime.Now, "", "", "", "Przykład 003: sprawdzenie urządzeń");
-                Kontroler.DeviceOnLineCheck();
-                string[] Linie = File.ReadAllLines(Log.LogPlikSciezkaOdczytaj, System.Text.Encoding.GetEncoding("windows-1250"));
-                foreach (string Linia in Linie.Skip(Array.FindLastIndex(Linie, l => l.Contains("Przykład 003"))).Where(l => l.Contains("status online")))
+                foreach (string Linia in YapNETNoweLinieLogu(Kontroler.DeviceOnLineCheck).Where(l => l.Contains("status online")))
                     Console.WriteLine(Linia);
                 return;
             }
