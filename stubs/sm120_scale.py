@@ -7,8 +7,10 @@ then for SendRecord a record (4 BCD bytes of number, 2 bytes big-endian length o
 the text, CR LF) and for DeleteRecord/RetrieveRecord/GetRecordsFromIndex 4 BCD bytes of number.
 Replies go out in one write: 0x06 for done, a record, or a status byte: e0 read error, e1 write or
 delete error, e2 no data, e3 out of memory. File type 00 (unknown to the driver) is an error.
-Start: python3 sm120_scale.py [--port N] [--limit N] [--spec FILE]
+Start: python3 sm120_scale.py [--port N] [--limit N] [--spec FILE] [--no-data HEX]
   --limit  records each file holds (default 1000); one more gives e3.
+  --no-data  the no-data reply in hex (default e2); 00 answers with a lone zero byte, which the
+           driver also reads as no data.
   --spec   seeds the specification file (type 0x2D) with lines "number;text" (UTF-8; the scale
            keeps Latin-1, other letters become "?").
 The first line printed is "PORT n" (n is chosen by the system when --port is 0).
@@ -16,14 +18,16 @@ The first line printed is "PORT n" (n is chosen by the system when --port is 0).
 import argparse, socketserver, sys, threading
 
 SEND, DELETE, DELETE_ALL, RETRIEVE, FROM_INDEX = 0x01, 0x02, 0x03, 0x04, 0x05
-OK, READ_ERR, WRITE_ERR, NO_DATA, NO_MEMORY = b"\x06", b"\xe0", b"\xe1", b"\xe2", b"\xe3"
+OK, READ_ERR, WRITE_ERR, NO_MEMORY = b"\x06", b"\xe0", b"\xe1", b"\xe3"
 SPEC_FILE = 0x2D
 
 p = argparse.ArgumentParser()
 p.add_argument("--port", type=int, default=0)
 p.add_argument("--limit", type=int, default=1000)
 p.add_argument("--spec", default=None)
+p.add_argument("--no-data", default="e2")
 a = p.parse_args()
+NO_DATA = bytes.fromhex(a.no_data)
 
 files = {}  # file type -> {number: record bytes}
 lock = threading.Lock()

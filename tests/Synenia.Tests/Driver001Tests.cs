@@ -44,10 +44,13 @@ namespace Synenia.Tests
             }
         }
 
-        [Fact]
-        public void GetAllRecords_czyta_kazdy_rekord_po_kolei()
+        /// <summary>The end of the records comes as e2 or as a lone zero byte; neither is a record.</summary>
+        [Theory]
+        [InlineData("e2")]
+        [InlineData("00")]
+        public void GetAllRecords_czyta_kazdy_rekord_po_kolei(string BrakDanych)
         {
-            using (var Stub = new StubProces("sm120_scale.py"))
+            using (var Stub = new StubProces("sm120_scale.py", "--no-data", BrakDanych))
             {
                 Waga Urzadzenie = Polacz(Stub);
                 Urzadzenie.SendAllRecords(new List<YapDigiAbstractFile> { Plu(30), Plu(5), Plu(12) });

@@ -23,7 +23,7 @@ namespace Synenia.Driver.YapDigiDevice
         }
 
         /// <summary>
-        /// Raised when the device starts connecting.
+        /// Raised when the device has connected.
         /// </summary>
         public event EventHandler Connected;
 

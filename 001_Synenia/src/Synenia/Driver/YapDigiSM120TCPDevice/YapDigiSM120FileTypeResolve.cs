@@ -56,9 +56,7 @@ namespace Synenia.Driver.YapDigiSM120TCPDevice
                     return new YapDigiSm120TcpEncodePluTcpJob(device);
 
                 default:
-                    // GetType().Name gives the enum type name, not the value, so the exception
-                    // does not say which file type was refused.
-                    throw new YapDeviceFileNotSupportedException(smSupportedFileType.GetType().Name);
+                    throw new YapDeviceFileNotSupportedException(smSupportedFileType.ToString());
             }                 
         }
 
@@ -99,7 +97,7 @@ namespace Synenia.Driver.YapDigiSM120TCPDevice
                     return new YapDigiSMFTPEncodePlucsvJob(device);
 
                 default:
-                    throw new YapDeviceFileNotSupportedException(smSupportedFileType.GetType().Name);
+                    throw new YapDeviceFileNotSupportedException(smSupportedFileType.ToString());
             }
         }
 

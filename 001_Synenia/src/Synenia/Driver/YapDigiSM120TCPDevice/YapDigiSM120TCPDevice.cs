@@ -53,9 +53,9 @@ namespace Synenia.Driver.YapDigiSM120TCPDevice
         /// </summary>
         public override void Connect()
         {
-            // OnConnected is raised before the base connection is opened.
-            OnConnected();
+            // OnConnected is raised once the base connection is open.
             base.Connect();
+            OnConnected();
         }
         
         /// <summary>
@@ -202,7 +202,7 @@ namespace Synenia.Driver.YapDigiSM120TCPDevice
                 if (ReceivedBuffer[0] == 0xe0)
                     throw new YapDeviceReadErrorException(DeviceName, supportedFileType.ToString());
 
-                if (ReceivedBuffer[0] != 0xe2 || (ReceivedBuffer.Count != 1 && ReceivedBuffer[0] != 0x00))
+                if (ReceivedBuffer[0] != 0xe2 && (ReceivedBuffer.Count != 1 || ReceivedBuffer[0] != 0x00))
                 {
                     // Decoders return null for end-of-data PLU numbers, and those results are
                     // skipped.

@@ -38,8 +38,8 @@ namespace YapDigiSM120TCPDevice.Jobs.Specification
                 int length = bytes.Length - 6;
                 byte[] str = new byte[length];
                 Buffer.BlockCopy(bytes, 6, str, 0, length);
-                string text = EncodeHelper.BytesToString(str, CharacterEncoding).Substring(0, length - 2);
-                return new YapDigiSpecificationFile(number, text);
+                string text = EncodeHelper.BytesToString(str, CharacterEncoding);
+                return new YapDigiSpecificationFile(number, text.Substring(0, text.Length - 2));
             }
             catch (Exception e)
             {

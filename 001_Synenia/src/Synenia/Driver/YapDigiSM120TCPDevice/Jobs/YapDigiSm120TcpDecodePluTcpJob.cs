@@ -60,9 +60,10 @@ namespace Synenia.Driver.YapDigiSM120TCPDevice.Jobs
                 byte[] str = new byte[bytes.Length - i];
                 Buffer.BlockCopy(bytes, i, str, 0, bytes.Length - i);
                 // The last two characters, the CR LF terminator, are cut off before the CSV body
-                // is parsed; fewer than two bytes make Substring throw, and that goes to the
+                // is parsed; fewer than two characters make Substring throw, and that goes to the
                 // catch.
-                var ftpData = EncodeHelper.BytesToString(str, CharacterEncoding).Substring(0, str.Length - 2);
+                var text = EncodeHelper.BytesToString(str, CharacterEncoding);
+                var ftpData = text.Substring(0, text.Length - 2);
                 return GetDecodeData(supportedFile, ftpData) as YapDigiPluFile;
             }
             catch (Exception e)
