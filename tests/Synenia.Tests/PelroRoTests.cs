@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Synenia.Driver.YapDataInterface;
+using Synenia.Driver.YapDataInterface.DataObjects.LogStatus;
 using Synenia.Driver.YapDataInterface.DataObjects.PelroRo;
 using Synenia.Driver.YapDataInterface.Enums;
 using Synenia.YapTools;
@@ -63,6 +64,22 @@ namespace Synenia.Tests
             var Plu = ((IYapPelroRo_File)Import(PluPliki()).Dane).PLUList.OrderBy(p => p.PLUCode).ToList();
 
             Assert.Equal(new[] { "1 12 Ser żółty      25.90", "2 13 Szynka      19.99" }, Plu.Select(p => p.PLUCode + " " + p.ReferenceCode + " " + p.Name.TrimEnd() + " " + p.Price));
+        }
+
+        /// <summary>A step of the import that fails is reported as an error of the run.</summary>
+        [Fact]
+        public void Raport_podaje_blad_kroku_importu()
+        {
+            var Flexi = Import(Urzadzenia("Waga 1"), Path.Combine(_Dane, "brak.xml"));
+            var Plu = Import(Plik("zle.xml", "<Devices><Device><ID>A</ID></Device></Devices>"), Plik("referencje.txt", "0000001200A\r\n"),
+                Plik("artykuly.txt", "00000012" + "Ser".PadRight(40) + "     25.90\r\n"));
+
+            string[] Linie = YapNETTests.NoweLinieLogu(() => Flexi.LogStatusGeneruj(new List<IYapLogStatus>()));
+            Assert.Contains(Linie, l => l.StartsWith("Błąd importu flexibarcode: "));
+            Assert.Contains(Linie, l => l.EndsWith("Komunikacja zakończona z błędami."));
+            Linie = YapNETTests.NoweLinieLogu(() => Plu.LogStatusGeneruj(new List<IYapLogStatus>()));
+            Assert.Contains(Linie, l => l.StartsWith("Błąd importu urządzeń: "));
+            Assert.Contains(Linie, l => l.StartsWith("Błąd importu referencji: "));
         }
 
         [Fact]

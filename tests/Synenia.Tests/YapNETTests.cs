@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using Synenia.Driver.YapDataInterface;
 using Synenia.Driver.YapDataInterface.DataObjects;
@@ -145,6 +147,9 @@ namespace Synenia.Tests
             var Dane = Importuj("PLUTexts", E("Texts", E("Number", 5) + TF("Item", "Bez glutenu")));
             Assert.Equal(5, Dane.PluTextsList.Single().TextNumber);
             Assert.Equal("Bez glutenu", Dane.PluTextsList[0].TextList.Single().Text);
+
+            var Powrot = EksportujIImportuj("PLUTexts", E("Texts", E("Number", 5) + TF("Item", "Bez glutenu") + TF("Item", "Bez laktozy")));
+            Assert.Equal(new[] { "Bez glutenu", "Bez laktozy" }, Powrot.PluTextsList.Single().TextList.Select(t => t.Text));
         }
 
         [Fact]
@@ -163,6 +168,23 @@ namespace Synenia.Tests
             Assert.Equal("7", Etykieta.LabelNumber);
             Assert.Equal("Price", Etykieta.ItemsList.Single().FieldName);
             Assert.Equal(10.5, Etykieta.ItemsList[0].X);
+        }
+
+        [Fact]
+        public void Import_ulamkow_z_kropka_nie_zalezy_od_kultury()
+        {
+            string Skladnik = E("Nutrition", E("Item", E("Key", "Fat") + E("CustomName", "") + E("Percentage", 5) + E("Quantity", "1.5") + E("QuantityUnit", "g")));
+            CultureInfo Kultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                Assert.Equal(10.5, Importuj("Label", YapNETTests.Etykieta).LabelList.Single().ItemsList[0].X);
+                Assert.Equal(1.5, Importuj("PLU", Plu(101, "1", "Ser", "0", "0").Replace("</Plu>", Skladnik + "</Plu>")).PluList.Single().NutritionList.Single().Quantity);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = Kultura;
+            }
         }
 
         [Fact]
@@ -241,6 +263,14 @@ namespace Synenia.Tests
             Assert.Equal(new TimeSpan(12, 0, 0), Plu.SellByTime);
             Assert.Equal(new TimeSpan(8, 30, 0), Plu.PackedTime);
             Assert.Equal("Szynka", Plu.CommodityTexts.Single().Text);
+
+            // A controller that takes the format from YapArgs alone exports too.
+            string Katalog = StubProces.NowyKatalog();
+            var Dane = new YapNET_File { Type = YapDataTypes.PLU };
+            Dane.DeviceList.Add(new YapNETDevice { IP = "127.0.0.1", Name = "Waga 1" });
+            Dane.PluList.Add(Plu);
+            new YapDataInterfaceController(new YapArgs { DaneTyp = "YapNET" }) { DanePlik = Path.Combine(Katalog, "plu.xml") }.Eksport(Dane);
+            Assert.Single(Directory.GetFiles(Katalog, "OUT_plu_*.xml"));
         }
 
         [Fact]

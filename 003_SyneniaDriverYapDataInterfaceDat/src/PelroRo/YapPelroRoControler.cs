@@ -34,8 +34,8 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 		// dane ogólne
 		YapPelroRo_File _Dane_Obiekt;
 		/// <summary>
-		/// Collects the non-fatal import problems of every step; RaportGeneruj treats any non-empty
-		/// value as an error run.
+		/// Collects the import problems of every step, and the error of a step that failed;
+		/// RaportGeneruj treats any non-empty value as an error run.
 		/// </summary>
 		String _MessageOut="";
 
@@ -132,6 +132,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 			{
 				// log errors
 				String _Message = "Błąd importu urządzeń: " + ex.Message;
+				_MessageOut += _Message + Environment.NewLine;
 				if (ret_tmp != "")
 					_Message += ' ' + ret_tmp;
 				_YapLogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", "", "", _Message);
@@ -151,6 +152,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 			{
 				// log errors
 				String _Message = "Błąd importu flexibarcode: " + ex.Message;
+				_MessageOut += _Message + Environment.NewLine;
 				if (ret_tmp != "")
 					_Message += ' ' + ret_tmp;
 				_YapLogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", "", "", _Message);
@@ -174,6 +176,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 			{
 				// log errors
 				String _Message = "Błąd importu urządzeń: " + ex.Message;
+				_MessageOut += _Message + Environment.NewLine;
 				if(ret_tmp!="")
 					_Message+=' '+ret_tmp;
 				_YapLogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", "", "", _Message);
@@ -189,6 +192,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 			{
 				// log errors
 				String _Message = "Błąd importu referencji: " + ex.Message;
+				_MessageOut += _Message + Environment.NewLine;
 				if(ret_tmp!="")
 					_Message+=' '+ret_tmp;
 				_YapLogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", "", "", _Message);
@@ -203,6 +207,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 			{
 				// log errors
 				String _Message = "Błąd importu artykułów: " + ex.Message;
+				_MessageOut += _Message + Environment.NewLine;
 				// Unlike the other steps, the returned warnings are not appended here, since
 				// ret_tmp still holds the reference step's text.
 				_YapLogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", "", "", _Message);

@@ -38,20 +38,20 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 		private String _FileReferences;
 
 		/// <summary>
-		/// Stays null until a FlexiBarcode import succeeds, unlike the device and PLU lists, which
-		/// the constructor always creates.
+		/// Stays empty until a FlexiBarcode import succeeds.
 		/// </summary>
 		private List<IYapNETFlexiBarcode> _FlexiBarcodeList ;
 
 		#region public properties
 		/// <summary>
-		/// Both lists are created here so the import code can call Clear and Add without null
+		/// The lists are created here so the import code can call Clear and Add without null
 		/// checks.
 		/// </summary>
 		public YapPelroRo_File()
 		{
 			_DeviceList = new List<IYapPelroRo_Device>();
 			_PLUList = new List<IYapPelroRo_PLU>();
+			_FlexiBarcodeList = new List<IYapNETFlexiBarcode>();
 		}
 
 		public YapDataFileTypes DaneInterface

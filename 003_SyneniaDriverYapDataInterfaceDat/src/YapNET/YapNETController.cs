@@ -127,8 +127,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             string FileName = Path.GetFileNameWithoutExtension(_DanePlik);
 
             string plik = String.Empty;
-            plik += FilePath + @"\";
-            plik += FileName;
+            plik += Path.Combine(FilePath, FileName);
             plik += ".tmp";
 
             return plik;
@@ -649,9 +648,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("GroupTotalAmount");
-                // Here the value has already been turned into a string, so the "0.00" pattern has
-                // no effect and the text appears exactly as ToString produced it.
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.GroupTotalAmount.ToString())));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.GroupTotalAmount)));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("IPAddress");
@@ -659,7 +656,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("ItemPriceAfterTotalRounding");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.ItemPriceAfterTotalRounding.ToString())));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.ItemPriceAfterTotalRounding)));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("ItemStatus");
@@ -671,7 +668,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("NominalPrice");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.NominalPrice.ToString())));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.NominalPrice)));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("PluNumber");
@@ -679,15 +676,15 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("PriceAfterDiscountAndTax");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.PriceAfterDiscountAndTax.ToString())));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.PriceAfterDiscountAndTax)));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("PriceAfterSubtotalDiscount");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.PriceAfterSubtotalDiscount.ToString())));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.PriceAfterSubtotalDiscount)));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("PriceAfterUpOverride");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.PriceAfterUpOverride.ToString())));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.PriceAfterUpOverride)));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("PrintingClerkNumber");
@@ -695,7 +692,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("Profit");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.Profit.ToString())));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.Profit)));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("Quantity");
@@ -719,15 +716,15 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("UnitPrice");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.UnitPrice.ToString())));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.UnitPrice)));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("UnitPriceAfterDiscount");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.UnitPriceAfterDiscount.ToString())));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.UnitPriceAfterDiscount)));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("UnitPriceDiscountAmount");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.UnitPriceDiscountAmount.ToString())));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(String.Format("{0:0.00}", item.UnitPriceDiscountAmount)));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("Weight");
@@ -823,8 +820,8 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
         }
 
         /// <summary>
-        /// Writes PLU texts. Each Texts element holds its Number and a single Item element that
-        /// lists alternating Text and Font pairs.
+        /// Writes PLU texts. Each Texts element holds its Number and, for each line, an Item
+        /// element with its Text and Font.
         /// </summary>
         private XmlNode XMlEksportujSekcjePLUTexts()
         {
@@ -840,18 +837,15 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 nItem.AppendChild(_XMLKontroler.CreateTextNode(item.TextNumber.ToString()));
                 nItems.AppendChild(nItem);
 
-                XmlNode nList = _XMLKontroler.CreateElement("Item");
-                nItems.AppendChild(nList);
-
                 foreach (var pEl1 in item.TextList)
                 {
+                    XmlNode nList = _XMLKontroler.CreateElement("Item");
+                    nItems.AppendChild(nList);
 
                     XmlNode nText = _XMLKontroler.CreateElement("Text");
                     var nFont = _XMLKontroler.CreateElement("Font");
 
-                    // Text and Font elements are flat siblings inside one Item. On import the Item
-                    // elements are read expecting one pair each, so a text with several lines does
-                    // not return in the same shape.
+                    // One Item per line, as import reads them.
                     nText.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Text.ToString()));
                     nList.AppendChild(nText);
 
@@ -1065,9 +1059,9 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                         pListElement.AppendChild(_XMLKontroler.CreateTextNode(FilePathCatalog));
                     }
 
-                    // ImagePCScale arrives as a name and leaves as the full saved path. The item
-                    // is changed in place, so exporting the same object twice builds the name from
-                    // the path written the first time.
+                    // ImagePCScale is a name; the file gets the full saved path and the item keeps
+                    // the name, so the same object can be exported again.
+                    string ImagePcScalePlik = item.ImagePCScale;
                     if (item.ImagePCScale != "")
                     {
                         FilePathCatalog = Path.GetDirectoryName(Path.GetFullPath(this._DanePlik)) + @"\Images\";
@@ -1078,11 +1072,11 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                         }
                         FilePathCatalog = FilePathCatalog + "ImagePcScale_" + item.Plu.ToString() + "_" + item.ImagePCScale + ".bmp";
                         item.ImagePCScaleBitmap.Save(FilePathCatalog);
-                        item.ImagePCScale = FilePathCatalog;
+                        ImagePcScalePlik = FilePathCatalog;
                     }
 
                     nItem = _XMLKontroler.CreateElement("ImagePcScale");
-                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.ImagePCScale));
+                    nItem.AppendChild(_XMLKontroler.CreateTextNode(ImagePcScalePlik));
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("VideoFileNamePCScale");
@@ -1448,7 +1442,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             {
                 // The whole section text is added to the message to help locate the bad entry. For
                 // large files this message can be very long.
-                throw new Exception("Błąd generowanie listy komunikatów reklamowych z XML: " + e.Message + Environment.NewLine + _XMLSectionTmp.InnerText, e);
+                throw new Exception("Błąd generowanie listy komunikatów reklamowych z XML: " + e.Message + Environment.NewLine + (_XMLSectionTmp != null ? _XMLSectionTmp.InnerText : ""), e);
             }
 
 
@@ -1505,9 +1499,8 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             catch (Exception e)
             {
                 // pElToDebug is null if the failure happens before the first Item, which covers a
-                // null section. Building this message then throws NullReferenceException and hides
-                // the original error.
-                throw new Exception("Błąd generowanie listy FlexiBarCode z XML: " + e.Message + " w polu: " + Pole + Environment.NewLine + pElToDebug.InnerText, e);
+                // null section; the message then has no item text.
+                throw new Exception("Błąd generowanie listy FlexiBarCode z XML: " + e.Message + " w polu: " + Pole + Environment.NewLine + (pElToDebug != null ? pElToDebug.InnerText : ""), e);
             }
 
 
@@ -1567,7 +1560,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             }
             catch (Exception e)
             {
-                throw new Exception("Błąd generowanie listy BarCode z XML: " + e.Message + Environment.NewLine + pElToDebug.InnerText, e);
+                throw new Exception("Błąd generowanie listy BarCode z XML: " + e.Message + Environment.NewLine + (pElToDebug != null ? pElToDebug.InnerText : ""), e);
             }
 
 
@@ -1633,7 +1626,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             }
             catch (Exception e)
             {
-                throw new Exception("Błąd generowanie listy AiCode z XML: " + e.Message + Environment.NewLine + pElToDebug.InnerText, e);
+                throw new Exception("Błąd generowanie listy AiCode z XML: " + e.Message + Environment.NewLine + (pElToDebug != null ? pElToDebug.InnerText : ""), e);
             }
 
 
@@ -1672,7 +1665,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             }
             catch (Exception e)
             {
-                throw new Exception("Błąd generowanie listy tekstów z XML: " + e.Message + Environment.NewLine + _XMLSectionTmp.InnerText, e);
+                throw new Exception("Błąd generowanie listy tekstów z XML: " + e.Message + Environment.NewLine + (_XMLSectionTmp != null ? _XMLSectionTmp.InnerText : ""), e);
             }
 
 
@@ -1745,7 +1738,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             }
             catch (Exception e)
             {
-                throw new Exception("Błąd generowanie playlisty z XML: " + e.Message + Environment.NewLine + pElToDebug.InnerText, e);
+                throw new Exception("Błąd generowanie playlisty z XML: " + e.Message + Environment.NewLine + (pElToDebug != null ? pElToDebug.InnerText : ""), e);
             }
 
 
@@ -1832,7 +1825,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             }
             catch (Exception e)
             {
-                throw new Exception("Błąd generowanie listy pochodzenia z XML: " + e.Message + Environment.NewLine + pElToDebug.InnerText, e);
+                throw new Exception("Błąd generowanie listy pochodzenia z XML: " + e.Message + Environment.NewLine + (pElToDebug != null ? pElToDebug.InnerText : ""), e);
             }
 
 
@@ -1887,7 +1880,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             }
             catch (Exception e)
             {
-                throw new Exception("Błąd generowanie parametrów konfiguracyjnych: " + e.Message + Environment.NewLine + _XMLSectionTmp.InnerText, e);
+                throw new Exception("Błąd generowanie parametrów konfiguracyjnych: " + e.Message + Environment.NewLine + (_XMLSectionTmp != null ? _XMLSectionTmp.InnerText : ""), e);
             }
 
             return _ReturnRecord;
@@ -1952,10 +1945,10 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                         pPole = new YapNETLabelItem();
 
                         pPole.FieldName = pEle.SelectSingleNode("FieldName").InnerText;
-                        pPole.X = Convert.ToDouble(pEle.SelectSingleNode("X").InnerText.Replace(".", ","));
-                        pPole.Y = Convert.ToDouble(pEle.SelectSingleNode("Y").InnerText.Replace(".", ","));
-                        pPole.FrameWidth = Convert.ToDouble(pEle.SelectSingleNode("Width").InnerText.Replace(".", ","));
-                        pPole.FrameHeight = Convert.ToDouble(pEle.SelectSingleNode("Height").InnerText.Replace(".", ","));
+                        pPole.X = Convert.ToDouble(pEle.SelectSingleNode("X").InnerText.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+                        pPole.Y = Convert.ToDouble(pEle.SelectSingleNode("Y").InnerText.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+                        pPole.FrameWidth = Convert.ToDouble(pEle.SelectSingleNode("Width").InnerText.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+                        pPole.FrameHeight = Convert.ToDouble(pEle.SelectSingleNode("Height").InnerText.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
                         pPole.Status = pEle.SelectSingleNode("Status").InnerText;
                         pPole.Angle = Convert.ToInt16(pEle.SelectSingleNode("Angle").InnerText);
                         pPole.FrameBorder = Convert.ToInt16(pEle.SelectSingleNode("FrameBorder").InnerText);
@@ -2044,7 +2037,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             }
             catch (Exception e)
             {
-                throw new Exception("Błąd generowanie listy etykiet z XML: " + e.Message + Environment.NewLine + _XMLSectionTmp.InnerText, e);
+                throw new Exception("Błąd generowanie listy etykiet z XML: " + e.Message + Environment.NewLine + (_XMLSectionTmp != null ? _XMLSectionTmp.InnerText : ""), e);
             }
 
 
@@ -2111,7 +2104,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             }
             catch (Exception e)
             {
-                throw new Exception("Błąd generowanie listy klawiatur funkcyjnych z XML: " + e.Message + Environment.NewLine + pElToDebug.InnerText, e);
+                throw new Exception("Błąd generowanie listy klawiatur funkcyjnych z XML: " + e.Message + Environment.NewLine + (pElToDebug != null ? pElToDebug.InnerText : ""), e);
             }
 
 
@@ -2205,9 +2198,9 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             }
             catch (Exception e)
             {
-                // _XMLSectionDeviceTmp is still null if Devices is missing. Building this message
-                // then throws NullReferenceException in place of the parse error.
-                throw new Exception("Błąd generowania listy urządzeń: " + e.Message + Environment.NewLine + _XMLSectionDeviceTmp.InnerText, e);
+                // _XMLSectionDeviceTmp is still null if Devices is missing; the message then has no
+                // device text.
+                throw new Exception("Błąd generowania listy urządzeń: " + e.Message + Environment.NewLine + (_XMLSectionDeviceTmp != null ? _XMLSectionDeviceTmp.InnerText : ""), e);
             }
 
 
@@ -2408,9 +2401,9 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                             _NutritionItem.Key = (YapNutritionFieldNames)Enum.Parse(typeof(YapNutritionFieldNames), pListaEl.SelectSingleNode("Key").InnerText);
                             _NutritionItem.CustomName = pListaEl.SelectSingleNode("CustomName").InnerText;
                             _NutritionItem.Percentage = System.Convert.ToDouble(pListaEl.SelectSingleNode("Percentage").InnerText);
-                            // Quantity swaps '.' for ',' before parsing, so it is read correctly
-                            // only under a ',' decimal culture. Percentage is parsed with no swap.
-                            _NutritionItem.Quantity = System.Convert.ToDouble(pListaEl.SelectSingleNode("Quantity").InnerText.Replace('.', ','));
+                            // Quantity is read with a '.' or ',' decimal separator under any culture.
+                            // Percentage is parsed with the current culture.
+                            _NutritionItem.Quantity = System.Convert.ToDouble(pListaEl.SelectSingleNode("Quantity").InnerText.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                             _NutritionItem.QuantityUnit = (YapNutritionUnitSymbolTypes)Enum.Parse(typeof(YapNutritionUnitSymbolTypes), (pListaEl.SelectSingleNode("QuantityUnit").InnerText));
 
                             _PolePLU.NutritionList.Add(_NutritionItem);
@@ -2585,7 +2578,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             }
             catch (Exception e)
             {
-                throw new Exception("Błąd generowanie listy plu z XML: " + e.Message + Environment.NewLine + pElToDebug.InnerText, e);
+                throw new Exception("Błąd generowanie listy plu z XML: " + e.Message + Environment.NewLine + (pElToDebug != null ? pElToDebug.InnerText : ""), e);
             }
 
 

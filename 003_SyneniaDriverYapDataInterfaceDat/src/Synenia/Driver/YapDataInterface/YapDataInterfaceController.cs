@@ -120,6 +120,8 @@ namespace Synenia.Driver.YapDataInterface
     public void Eksport(IYapDataObjectFile Dane)
     {
       _Dane = Dane;
+      // Generacja właściwego kontrolera
+      GenerujKontroler();
       // log
       String tID;
       String tOpis;
@@ -128,8 +130,6 @@ namespace Synenia.Driver.YapDataInterface
       _LogKontroler.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DanePlik, tID, tOpis, "Eksport danych.");
       _LogKontroler.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DanePlik, tID, tOpis, "Format danych: " + _DanePlikTyp.ToString());
       
-      // Generacja właściwego kontrolera
-      GenerujKontroler();
       // generacja ścieżki docelowej
       String tPlikOut = NazwaPlikuOutGeneruj(_DanePlik);
       // ekport danych
@@ -485,9 +485,9 @@ namespace Synenia.Driver.YapDataInterface
         }
         catch (Exception e)
         {
-          // tTmpItem is null if the Devices node itself is missing. In that case building this
-          // message throws instead.
-          throw new Exception("Błąd generowania listy urządzeń: " + e.Message + Environment.NewLine + tTmpItem.InnerText,e);
+          // tTmpItem is null if the Devices node itself is missing; the message then has no
+          // device text.
+          throw new Exception("Błąd generowania listy urządzeń: " + e.Message + Environment.NewLine + (tTmpItem != null ? tTmpItem.InnerText : ""),e);
         }
       }
       catch (Exception e)
