@@ -61,11 +61,16 @@ namespace Synenia.Tests
         }
 
         [Fact]
-        public void Dziennik_typu_Brak_rzuca_przy_uzyciu()
+        public void Dziennik_typu_Brak_nic_nie_zapisuje()
         {
+            string Id = Guid.NewGuid().ToString("N");
             var Dziennik = new YapDziennikZdarzenKontroler(YapDziennikZdarzenTyp.Brak, "SyneniaTesty");
+            Dziennik.DodajBlad("błąd " + Id);
+            Dziennik.DodajInformacje("informacja " + Id);
+            Dziennik.DodajUwage("uwaga " + Id);
 
-            Assert.Throws<NullReferenceException>(() => Dziennik.DodajBlad("x"));
+            Assert.Equal("", Dziennik.DziennikZdarzenNazwa);
+            Assert.DoesNotContain(new EventLog("SyneniaTesty").Entries.Cast<EventLogEntry>(), w => w.Message.EndsWith(Id));
         }
 
         [Fact]

@@ -21,8 +21,7 @@ namespace Synenia.YapTools.DziennikZdarzen
                 case YapDziennikZdarzenTyp.Serwis:
                     _DziennikZdarzenKontroler = new YapDziennikZdarzenWindowsKontroler(Nazwa);
                     break;
-                // With Brak no backend is created, so any later call through this object
-                // dereferences null and throws.
+                // With Brak no backend is created; the calls below then do nothing.
                 case YapDziennikZdarzenTyp.Brak:
                     break;
                 default:
@@ -30,25 +29,28 @@ namespace Synenia.YapTools.DziennikZdarzen
             }
         }
         /// <summary>
-        /// Forwards to the backend; this requires a type other than Brak.
+        /// Forwards to the backend; with Brak nothing is written and the name is empty.
         /// </summary>
         public void DodajBlad(string Tekst)
         {
-            this._DziennikZdarzenKontroler.DodajBlad(Tekst);
+            if (this._DziennikZdarzenKontroler != null)
+                this._DziennikZdarzenKontroler.DodajBlad(Tekst);
         }
         public void DodajInformacje(string Tekst)
         {
-            this._DziennikZdarzenKontroler.DodajInformacje(Tekst);
+            if (this._DziennikZdarzenKontroler != null)
+                this._DziennikZdarzenKontroler.DodajInformacje(Tekst);
         }
         public void DodajUwage(string Tekst)
         {
-            this._DziennikZdarzenKontroler.DodajUwage(Tekst);
+            if (this._DziennikZdarzenKontroler != null)
+                this._DziennikZdarzenKontroler.DodajUwage(Tekst);
         }
         public string DziennikZdarzenNazwa
         {
             get
             {
-                return this._DziennikZdarzenKontroler.DziennikZdarzenNazwa;
+                return this._DziennikZdarzenKontroler != null ? this._DziennikZdarzenKontroler.DziennikZdarzenNazwa : "";
             }
         }
 

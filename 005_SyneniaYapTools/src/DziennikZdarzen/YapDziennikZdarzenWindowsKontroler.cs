@@ -38,6 +38,7 @@ namespace Synenia.YapTools.DziennikZdarzen
             // Retention 0 lets old entries be overwritten once the 10240 KB limit is reached.
             NewLog.ModifyOverflowPolicy(OverflowAction.OverwriteAsNeeded, 0);
             NewLog.Clear();
+            NewLog.Dispose();
 
             // Requests a restart with a delay of 30 after a new log is created; the value's unit
             // is set by UruchomPonownie.

@@ -43,14 +43,16 @@ namespace Synenia.YapTools.Email
         {
             try
             {
-                System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient(_SMTP_Address)
+                using (System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient(_SMTP_Address)
                 {
                     Port = int.Parse(_SMTP_Port),
                     Credentials = new NetworkCredential(_SMTP_Login, _SMTP_Pass),
                     EnableSsl = true,
                     Timeout = 120000
-                };
-                smtp.Send(_Sender_EmailAddress, Client, Title, Message);
+                })
+                {
+                    smtp.Send(_Sender_EmailAddress, Client, Title, Message);
+                }
             }
             catch (Exception ex)
             {

@@ -62,7 +62,7 @@ namespace Synenia.YapTools.Hardware
 
         /// <summary>
         /// Reads the SerialNumber of \\.\PHYSICALDRIVE0 only; returns an empty string when that
-        /// drive is not listed.
+        /// drive is not listed or reports no serial number.
         /// </summary>
         public static string HDD()
         {
@@ -74,7 +74,7 @@ namespace Synenia.YapTools.Hardware
                 {
                     if (obj.GetPropertyValue("DeviceID").ToString() == @"\\.\PHYSICALDRIVE0")
                     {
-                        hdId = obj.GetPropertyValue("SerialNumber").ToString();
+                        hdId = Convert.ToString(obj.GetPropertyValue("SerialNumber"));
                         break;
                     }
                 }
@@ -87,7 +87,7 @@ namespace Synenia.YapTools.Hardware
         }
         /// <summary>
         /// Takes the first disk whose SerialNumber property converts to a non-empty string; a null
-        /// value makes ToString throw, and that is wrapped.
+        /// value counts as empty.
         /// </summary>
         public static string HDD_OLD()
         {
@@ -100,7 +100,7 @@ namespace Synenia.YapTools.Hardware
                     foreach (PropertyData definition in share.Properties)
                         if (definition.Name == "SerialNumber")
                         {
-                            hdId = definition.Value.ToString();
+                            hdId = Convert.ToString(definition.Value);
                             break;
                         }
                     // An empty serial does not stop the search; the next disk is checked.

@@ -21,12 +21,7 @@ namespace Synenia.YapTools.LogWyjatek
 
         private static void NieRozpoznanyWyjatekAplikacji(object sender, UnhandledExceptionEventArgs e)
         {
-            // The folder is created on first use, so the handler works on a fresh install.
             string wykonywalnyCatalog = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\ErrorLog\\";
-            if (!Directory.Exists(wykonywalnyCatalog))
-            {
-                Directory.CreateDirectory(wykonywalnyCatalog);
-            }
 
             string plik;
             int rok = System.DateTime.Now.Year;
@@ -57,6 +52,12 @@ namespace Synenia.YapTools.LogWyjatek
 
             try
             {
+                // The folder is created on first use, so the handler works on a fresh install.
+                if (!Directory.Exists(wykonywalnyCatalog))
+                {
+                    Directory.CreateDirectory(wykonywalnyCatalog);
+                }
+
                 plik = wykonywalnyCatalog + s;
                 // AppendText creates the file if absent and adds to it otherwise.
                 StreamWriter writer = File.AppendText(plik);
@@ -73,7 +74,8 @@ namespace Synenia.YapTools.LogWyjatek
                     "Proszę skontaktować się z Administratorem systemu.",
                     "Nieznany błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            catch (IOException ee)
+            // A folder the user may not write to gives UnauthorizedAccessException, not IOException.
+            catch (Exception ee) when (ee is IOException || ee is UnauthorizedAccessException)
             {
                 MessageBox.Show(
                     "Bład podczas zapisu dziennika błędów: " +

@@ -115,22 +115,23 @@ namespace Synenia.YapTools.NET
         }
         /// <summary>
         /// Returns lowercase colon-separated hex such as "00:1a:2b:3c:4d:5e", or null when the host
-        /// does not answer, has no addresses, or SendARP returns a nonzero code.
+        /// does not answer, has no IPv4 addresses, or SendARP returns a nonzero code.
         /// </summary>
         public string GetMACAddressFromARP(string hostNameOrAddress)
         {
             if (IsHostAccessible(hostNameOrAddress) == false) return null;
 
             IPHostEntry hostEntry = Dns.GetHostEntry(hostNameOrAddress);
+            // ARP and IPAddress.Address are for IPv4 only, so IPv6 addresses are passed over.
+            IPAddress[] addressList = Array.FindAll(hostEntry.AddressList, a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork);
 
-            if (hostEntry.AddressList.Length == 0) return null;
+            if (addressList.Length == 0) return null;
 
             var macAddress = new byte[6];
             uint macAddressLength = (uint)macAddress.Length;
 
-            // Only the first resolved address is tried; IPAddress.Address is defined for IPv4
-            // only.
-            if (SendARP((Int32)hostEntry.AddressList[0].Address, 0, macAddress, ref macAddressLength) != 0)
+            // Only the first IPv4 address is tried.
+            if (SendARP((Int32)addressList[0].Address, 0, macAddress, ref macAddressLength) != 0)
             {
                 return null;
             }
@@ -147,9 +148,10 @@ namespace Synenia.YapTools.NET
         }
         private static bool IsHostAccessible(string hostNameOrAddress)
         {
-            var ping = new Ping();
-
-            return ping.Send(hostNameOrAddress, _PingTimeOut).Status == IPStatus.Success;
+            using (var ping = new Ping())
+            {
+                return ping.Send(hostNameOrAddress, _PingTimeOut).Status == IPStatus.Success;
+            }
         }
         #endregion
 
@@ -162,9 +164,10 @@ namespace Synenia.YapTools.NET
             try
             {
                 string externalIP;
-                externalIP = (
-                                new WebClient()
-                             ).DownloadString(URL);
+                using (WebClient webClient = new WebClient())
+                {
+                    externalIP = webClient.DownloadString(URL);
+                }
 
                 externalIP = (
                                 new Regex(@"\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3}")
@@ -183,11 +186,12 @@ namespace Synenia.YapTools.NET
         public bool Ping(string IP)
         {
             bool Wynik = false;
-            Ping ping = new Ping();
-
-            if (ping.Send(IP, 120).Status == IPStatus.Success)
+            using (Ping ping = new Ping())
             {
-                Wynik = true;
+                if (ping.Send(IP, 120).Status == IPStatus.Success)
+                {
+                    Wynik = true;
+                }
             }
             return Wynik;
         }
