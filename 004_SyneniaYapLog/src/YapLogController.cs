@@ -91,7 +91,9 @@ namespace Synenia.YapLog
                 if ((PlikNazwa.Length > 0) && (Path.GetDirectoryName(PlikNazwa).Length > 0))
                     PlikNazwa = Path.GetFileName(PlikNazwa);
 
-                _ZabezpieczenieMutex = new Mutex(false, "Global\\YapNet");
+                // One handle of the named mutex serves every call.
+                if (_ZabezpieczenieMutex == null)
+                    _ZabezpieczenieMutex = new Mutex(false, "Global\\YapNet");
                 // An empty or null Info writes nothing, but the last-entry fields above are
                 // already updated.
                 if (string.IsNullOrEmpty(Info))
