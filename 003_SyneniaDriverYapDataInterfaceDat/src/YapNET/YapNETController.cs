@@ -118,7 +118,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
         /// <summary>
         /// Builds the sibling ".tmp" name by keeping the directory and the base name and swapping
         /// the extension. For example, "C:\x\plu.xml" becomes "C:\x\plu.tmp". A bare file name with
-        /// no directory gives a root-relative path such as "\plu.tmp".
+        /// no directory stays in the working folder, such as "plu.tmp".
         /// </summary>
         private string GenerujPlikNazwaTmp()
         {
