@@ -2,7 +2,6 @@ using System;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDevice.Enums;
 using Synenia.Driver.YapDigiDevice.Jobs;
-using Synenia.Driver.YapDigiDevice.Utils;
 using Synenia.Driver.YapDigiSM120TCPDevice.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 using Synenia.Driver.YapDigiFiles;
@@ -36,8 +35,6 @@ namespace Synenia.Driver.YapDigiSM120TCPDevice.Jobs
         /// <param name="bytes">Array of bytes containing the raw Plu record data</param>
         public override YapDigiAbstractFile ProcessJob(byte[] bytes)
         {            
-            // data is never used; decoding works on the raw bytes.
-            string data = ConversionUtils.ByteArrayToString(bytes);
             YapDigiPluFile supportedFile = new YapDigiPluFile();
 
             int i = 0;

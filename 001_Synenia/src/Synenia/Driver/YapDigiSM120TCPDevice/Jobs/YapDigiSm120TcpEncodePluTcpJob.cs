@@ -2,7 +2,6 @@ using System;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDevice.Enums;
 using Synenia.Driver.YapDigiDevice.Jobs;
-using Synenia.Driver.YapDigiDevice.Utils;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiSM120TCPDevice.Enums;
 using Synenia.Driver.YapDigiSMFTPDevice.Jobs;
