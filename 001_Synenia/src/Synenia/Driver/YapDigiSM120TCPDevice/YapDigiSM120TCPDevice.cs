@@ -172,8 +172,8 @@ namespace Synenia.Driver.YapDigiSM120TCPDevice
         /// <returns>List that holds all the retrieved files</returns>
         public override List<YapDigiAbstractFile> GetAllRecords(YapDeviceSupportedFileTypes supportedFileType)
         {
-            YapDigiSm120TcpSupportedFileTypes ydFileType = _fileTypeResolver.Resolve(supportedFileType);
-            DecodeJob = _fileTypeResolver.GetDecodeJob(this, ydFileType);
+            YapDigiSm120TcpSupportedFileTypes ysFileType = _fileTypeResolver.Resolve(supportedFileType);
+            DecodeJob = _fileTypeResolver.GetDecodeJob(this, ysFileType);
 
 
             List <YapDigiAbstractFile> supportedFileList = new List<YapDigiAbstractFile>();
@@ -196,7 +196,7 @@ namespace Synenia.Driver.YapDigiSM120TCPDevice
                 // First 4 bytes indicate the nextRecordNumber in BCD.
                 nextrecordNumber = EncodeHelper.BCDToLong(ReceivedBuffer.ToArray(), 0, 4);
                 // Encode Yapdigi request
-                byte[] command = _digiSm120TcpEncoder.EncodeCommand(YapTcpCommandTypes.GetRecordsFromIndex, ydFileType, nextrecordNumber);
+                byte[] command = _digiSm120TcpEncoder.EncodeCommand(YapTcpCommandTypes.GetRecordsFromIndex, ysFileType, nextrecordNumber);
                 SendAndReceiveBytes(command, command.Length);
 
                 if (ReceivedBuffer[0] == 0xe0)
@@ -211,7 +211,7 @@ namespace Synenia.Driver.YapDigiSM120TCPDevice
                         supportedFileList.Add(outSupportedFile);
 
                     // Diagnostic file returns \xe1 instead of \xe2, so we'll handle it this way
-                    if (ydFileType == YapDigiSm120TcpSupportedFileTypes.DiagnosticFile)
+                    if (ysFileType == YapDigiSm120TcpSupportedFileTypes.DiagnosticFile)
                     {
                         // Diagnostic data comes as one reply, so the loop stops after decoding it.
                         break;
