@@ -62,12 +62,12 @@ namespace YapDigiSM120TCPDevice
 
         public static byte[] ToByte(string data, int length)
         {
-            byte[] price = new byte[length];
+            byte[] bytes = new byte[length];
             // Each output byte is read from two hex characters, so data needs at least 2 * length
             // characters or indexing throws; for example "0D0A" with length 2 gives 0x0D, 0x0A.
             for (int i = 0, j = 0; i < length; i++, j = j + 2)
-                price[i] = Convert.ToByte(data[j].ToString() + data[j + 1].ToString(), 16);
-            return price;
+                bytes[i] = Convert.ToByte(data[j].ToString() + data[j + 1].ToString(), 16);
+            return bytes;
         }
     }
 }

@@ -76,18 +76,18 @@ namespace Synenia.Driver.YapDigiSM120TCPDevice.Jobs
             buffer[i++] = terminator[1];
 
             // Set the size encoding
-            pluNumber = EncodeHelper.IntToHexBigEndian(i - index, 2);
-            buffer[sizeIndex++] = pluNumber[0];
-            buffer[sizeIndex] = pluNumber[1];
+            byte[] dataLength = EncodeHelper.IntToHexBigEndian(i - index, 2);
+            buffer[sizeIndex++] = dataLength[0];
+            buffer[sizeIndex] = dataLength[1];
         }
 
 
         public static byte[] ToByte(string data, int length)
         {
-            byte[] price = new byte[length];
+            byte[] bytes = new byte[length];
             for (int i = 0, j = 0; i < length; i++, j = j + 2)
-                price[i] = Convert.ToByte(data[j].ToString() + data[j + 1].ToString(), 16);
-            return price;
+                bytes[i] = Convert.ToByte(data[j].ToString() + data[j + 1].ToString(), 16);
+            return bytes;
         }
 
         /// <summary>
