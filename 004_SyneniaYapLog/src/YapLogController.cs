@@ -108,9 +108,7 @@ namespace Synenia.YapLog
                 else
                     _LogPlikPelnaNazwa = _LogSciezka + _LogPlikNazwa;
 
-                StringBuilder b = new StringBuilder(); ;
-                if (b.Length > 0)
-                    b.Remove(0, b.Length);
+                StringBuilder b = new StringBuilder();
                 // Empty fields are replaced by the same number of tabs they would otherwise use,
                 // which keeps the columns aligned across lines.
                 b.Append(Typ.ToString() + " \t ");
@@ -206,11 +204,9 @@ namespace Synenia.YapLog
         #region Metody prywatne ================================
         private void KatalogLogUstaw(string LogSciezka)
         {
-            string Siezka;
-            Siezka = LogSciezka;
-            if (!Directory.Exists(Siezka))
+            if (!Directory.Exists(LogSciezka))
             {
-                Directory.CreateDirectory(Siezka);
+                Directory.CreateDirectory(LogSciezka);
                 YapPlikKontroler.KatalogUstawDostepFull(LogSciezka);
             }
         }
