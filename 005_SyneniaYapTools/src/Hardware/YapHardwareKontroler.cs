@@ -43,9 +43,9 @@ namespace Synenia.YapTools.Hardware
             ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from win32_processor ");
             try
             {
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject obj in searcher.Get())
                 {
-                    foreach (PropertyData definition in share.Properties)
+                    foreach (PropertyData definition in obj.Properties)
                         if (definition.Name == "ProcessorId")
                         {
                             cpuId = definition.Value.ToString();
@@ -95,9 +95,9 @@ namespace Synenia.YapTools.Hardware
             ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from win32_DiskDrive ");
             try
             {
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject obj in searcher.Get())
                 {
-                    foreach (PropertyData definition in share.Properties)
+                    foreach (PropertyData definition in obj.Properties)
                         if (definition.Name == "SerialNumber")
                         {
                             hdId = Convert.ToString(definition.Value);
