@@ -29,26 +29,26 @@ namespace Synenia.YapTools.LogWyjatek
             int dzie = System.DateTime.Now.Day;
             // Builds a yyyyMMdd name with zero padding, e.g. 3 May of year 2024 gives
             // "20240503.errlog", so one file collects a whole day's crashes.
-            string s = "";
-            s += rok.ToString();
+            string nazwaPliku = "";
+            nazwaPliku += rok.ToString();
             if (miesie < 10)
             {
-                s = s + "0" + miesie.ToString();
+                nazwaPliku = nazwaPliku + "0" + miesie.ToString();
             }
             else
             {
-                s += miesie.ToString();
+                nazwaPliku += miesie.ToString();
             }
 
             if (dzie < 10)
             {
-                s = s + "0" + dzie.ToString();
+                nazwaPliku = nazwaPliku + "0" + dzie.ToString();
             }
             else
             {
-                s += dzie.ToString();
+                nazwaPliku += dzie.ToString();
             }
-            s = s + ".errlog";
+            nazwaPliku = nazwaPliku + ".errlog";
 
             try
             {
@@ -58,7 +58,7 @@ namespace Synenia.YapTools.LogWyjatek
                     Directory.CreateDirectory(wykonywalnyCatalog);
                 }
 
-                plik = wykonywalnyCatalog + s;
+                plik = wykonywalnyCatalog + nazwaPliku;
                 // AppendText creates the file if absent and adds to it otherwise.
                 StreamWriter writer = File.AppendText(plik);
                 writer.WriteLine("UNHANDLED EXCEPTION: " + System.DateTime.Now + ". Stack trace:");
