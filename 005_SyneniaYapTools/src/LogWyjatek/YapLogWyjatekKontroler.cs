@@ -25,28 +25,28 @@ namespace Synenia.YapTools.LogWyjatek
 
             string plik;
             int rok = System.DateTime.Now.Year;
-            int miesie = System.DateTime.Now.Month;
-            int dzie = System.DateTime.Now.Day;
+            int miesiac = System.DateTime.Now.Month;
+            int dzien = System.DateTime.Now.Day;
             // Builds a yyyyMMdd name with zero padding, e.g. 3 May of year 2024 gives
             // "20240503.errlog", so one file collects a whole day's crashes.
             string nazwaPliku = "";
             nazwaPliku += rok.ToString();
-            if (miesie < 10)
+            if (miesiac < 10)
             {
-                nazwaPliku = nazwaPliku + "0" + miesie.ToString();
+                nazwaPliku = nazwaPliku + "0" + miesiac.ToString();
             }
             else
             {
-                nazwaPliku += miesie.ToString();
+                nazwaPliku += miesiac.ToString();
             }
 
-            if (dzie < 10)
+            if (dzien < 10)
             {
-                nazwaPliku = nazwaPliku + "0" + dzie.ToString();
+                nazwaPliku = nazwaPliku + "0" + dzien.ToString();
             }
             else
             {
-                nazwaPliku += dzie.ToString();
+                nazwaPliku += dzien.ToString();
             }
             nazwaPliku = nazwaPliku + ".errlog";
 
