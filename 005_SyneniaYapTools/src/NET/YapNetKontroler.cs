@@ -40,7 +40,7 @@ namespace Synenia.YapTools.NET
         /// </summary>
         public string GetMacAddress(string IPAdres)
         {
-            bool Ping = false;
+            bool PingWyslany = false;
             string stdout = String.Empty;
             string MacAdres = String.Empty;
 
@@ -90,9 +90,9 @@ namespace Synenia.YapTools.NET
                         }
                     }
 
-                    if ((Ping == false) && (MacAdres == ""))
+                    if ((PingWyslany == false) && (MacAdres == ""))
                     {
-                        Ping = true;
+                        PingWyslany = true;
                         if (IsHostAccessible(IPAdres) == false) return null;
                         // Short pause so the cache entry created by the ping exists before arp is
                         // run again.
