@@ -1126,43 +1126,43 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
                     // Boolean.Parse accepts only "True" or "False" (any case). A value like "1"
                     // throws and stops reading the configuration.
                     Urzadzenie.DeleteBlankLine = Boolean.Parse(WartoscPar);
-                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: DeleteBlankLine: " + Urzadzenie.ID.ToString() + ":" + WartoscPar.ToString());
+                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: DeleteBlankLine: " + Urzadzenie.ID.ToString() + ":" + WartoscPar);
                 }
                 WartoscPar = Ini.Odczytaj(Urzadzenie.Adres, "TCPPort");
                 if (WartoscPar != "")
                 {
                     Urzadzenie.TCPPort = WartoscPar;
-                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: TCPPort: " + Urzadzenie.ID.ToString() + ":" + WartoscPar.ToString());
+                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: TCPPort: " + Urzadzenie.ID.ToString() + ":" + WartoscPar);
                 }
                 WartoscPar = Ini.Odczytaj(Urzadzenie.Adres, "FTPCommandPort");
                 if (WartoscPar != "")
                 {
                     Urzadzenie.FTPCommandPort = WartoscPar;
-                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: FTPCommandPort: " + Urzadzenie.ID.ToString() + ":" + WartoscPar.ToString());
+                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: FTPCommandPort: " + Urzadzenie.ID.ToString() + ":" + WartoscPar);
                 }
                 WartoscPar = Ini.Odczytaj(Urzadzenie.Adres, "FTPDataPortMIN");
                 if (WartoscPar != "")
                 {
                     Urzadzenie.FTPDataPortMIN = WartoscPar;
-                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: FTPDataPortMIN: " + Urzadzenie.ID.ToString() + ":" + WartoscPar.ToString());
+                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: FTPDataPortMIN: " + Urzadzenie.ID.ToString() + ":" + WartoscPar);
                 }
                 WartoscPar = Ini.Odczytaj(Urzadzenie.Adres, "FTPDataPortMAX");
                 if (WartoscPar != "")
                 {
                     Urzadzenie.FTPDataPortMAX = WartoscPar;
-                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: FTPDataPortMA: " + Urzadzenie.ID.ToString() + ":" + WartoscPar.ToString());
+                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: FTPDataPortMA: " + Urzadzenie.ID.ToString() + ":" + WartoscPar);
                 }
                 WartoscPar = Ini.Odczytaj(Urzadzenie.Adres, "FtpActiveModeIPAddressAutoMode");
                 if (WartoscPar != "")
                 {
                     Urzadzenie.FtpActiveModeIPAddressAutoMode = Boolean.Parse(WartoscPar);
-                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: FtpActiveModeIPAddressAutoMode: " + Urzadzenie.ID.ToString() + ":" + WartoscPar.ToString());
+                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: FtpActiveModeIPAddressAutoMode: " + Urzadzenie.ID.ToString() + ":" + WartoscPar);
                 }
                 WartoscPar = Ini.Odczytaj(Urzadzenie.Adres, "FtpActiveModeIPAddress");
                 if (WartoscPar != "")
                 {
                     Urzadzenie.FtpActiveModeIPAddress = WartoscPar;
-                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: FtpActiveModeIPAddress: " + Urzadzenie.ID.ToString() + ":" + WartoscPar.ToString());
+                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: FtpActiveModeIPAddress: " + Urzadzenie.ID.ToString() + ":" + WartoscPar);
                     if (Urzadzenie.FtpActiveModeIPAddress=="")
                     {
                         Urzadzenie.FtpActiveModeIPAddress = "127.0.0.1";
@@ -1172,7 +1172,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
                 if (WartoscPar != "")
                 {
                     Urzadzenie.FtpActiveModeGetExternalIPAddressUrl = WartoscPar;
-                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: FtpActiveModeGetExternalIPAddressUrl: " + Urzadzenie.ID.ToString() + ":" + WartoscPar.ToString());
+                    this._YapLogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Dodano opcje: FtpActiveModeGetExternalIPAddressUrl: " + Urzadzenie.ID.ToString() + ":" + WartoscPar);
                 }
                 WartoscPar = Ini.Odczytaj(Urzadzenie.Adres, "MovieID");
                 if (WartoscPar!="")
@@ -1224,7 +1224,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
                 DaneLiniaNowa = DaneLiniaNowa + StatusNew.Pozycja.ToString() + "\t";
                 DaneLiniaNowa = DaneLiniaNowa + StatusNew.Pozycja.ToString() + "\t";
                 DaneLiniaNowa = DaneLiniaNowa + Bledy.ToString().Replace("X_", "") + "\t";
-                DaneLiniaNowa = DaneLiniaNowa + StatusNew.BladOpis.Replace("\r\n", "").ToString() + Environment.NewLine;
+                DaneLiniaNowa = DaneLiniaNowa + StatusNew.BladOpis.Replace("\r\n", "") + Environment.NewLine;
                 bool UrzadzenieSprawdzenie = false;
                 foreach (IYapSmEth_Device Urzadzenie in this._Dane_Obiekt.DeviceList)
                 {
@@ -1391,7 +1391,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
             {
                 // Only the three known list names are accepted. Any other name aborts the import,
                 // but lists handled before it in the same file are already stored.
-                switch ((String)Item.SelectSingleNode("Name").InnerText)
+                switch (Item.SelectSingleNode("Name").InnerText)
                 {
                     case "FullScreenPlayList":
                         this._Dane_Obiekt.PlayList.FullScreenPlayList = XMlImportujScreenPlayList(Item.SelectSingleNode("Items"));
