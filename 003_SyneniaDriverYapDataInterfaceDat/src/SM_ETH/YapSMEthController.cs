@@ -1318,8 +1318,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
                 if (MyDeviceItem.ID == this._ParametrW)
                 {
                     //jezeli odnaleziono urzadzeania
-                    int MovieID = MyDeviceItem.MovieID;
-                    return MovieID.ToString();
+                    return MyDeviceItem.MovieID.ToString();
                 }
             }
 
@@ -1365,10 +1364,8 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
                 File.Delete(PlikNazwaTmp);
             }
 
-            string Plik = "";
-            Plik = this._PlikIn;
             this._XMLKontroler = new XmlDocument();
-            this._XMLKontroler.Load(Plik);
+            this._XMLKontroler.Load(this._PlikIn);
             XmlNode FileSekcja = this._XMLKontroler.SelectSingleNode("File");
 
             //typ danych "Play"
@@ -1597,13 +1594,12 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
 
         private List<IYapSmEth_PlayListScreenItem> XMlImportujScreenPlayList(XmlNode XMLSekcja)
         {
-            XmlNode PlyListPozycjeSekcja = XMLSekcja;
             List<IYapSmEth_PlayListScreenItem> Dane = new List<IYapSmEth_PlayListScreenItem>();
 
             try
             {
                 IYapSmEth_PlayListScreenItem DaneItem;
-                foreach (XmlNode Item in PlyListPozycjeSekcja.SelectNodes("Item"))
+                foreach (XmlNode Item in XMLSekcja.SelectNodes("Item"))
                 {
                     DaneItem = new YapSmEth_PlayListScreenItem();
                     // DateTime.Parse uses the current culture, so the XML date format must match
@@ -1636,13 +1632,12 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
         /// </summary>
         private List<IYapSmEth_PlayListPLUItem> XMlImportujPLUPlayList(XmlNode XMLSekcja)
         {
-            XmlNode PlyListPozycjeSekcja = XMLSekcja;
             List<IYapSmEth_PlayListPLUItem> Dane = new List<IYapSmEth_PlayListPLUItem>();
 
             try
             {
                 IYapSmEth_PlayListPLUItem DaneItem;
-                foreach (XmlNode Item in PlyListPozycjeSekcja.SelectNodes("Item"))
+                foreach (XmlNode Item in XMLSekcja.SelectNodes("Item"))
                 {
                     DaneItem = new YapSmEth_PlayListPLUItem();
                     DaneItem.HtmlFile = Item.SelectSingleNode("HtmlFile").InnerText;
