@@ -1414,33 +1414,33 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
         {
             // Backups go to <exe folder>\PlayListPluTmp\<MovieID>\PLU. Old files in that folder
             // are deleted first, so each backup holds only the latest PLU playlist and its media.
-            string PlikNazwa = "";
-            PlikNazwa = this._KonfiguracjaSciezka + "\\PlayListPluTmp";
+            string KopiaSciezka = "";
+            KopiaSciezka = this._KonfiguracjaSciezka + "\\PlayListPluTmp";
 
             string PlikPluPlayListaNazwa = "PluPlayList.tmp";
             try
             {
-                if (!Directory.Exists(PlikNazwa))
+                if (!Directory.Exists(KopiaSciezka))
                 {
-                    Directory.CreateDirectory(PlikNazwa);
+                    Directory.CreateDirectory(KopiaSciezka);
                 }
             
-                PlikNazwa = PlikNazwa + @"\" + Device.MovieID.ToString();
-                if (!Directory.Exists(PlikNazwa))
+                KopiaSciezka = KopiaSciezka + @"\" + Device.MovieID.ToString();
+                if (!Directory.Exists(KopiaSciezka))
                 {
-                    Directory.CreateDirectory(PlikNazwa);
+                    Directory.CreateDirectory(KopiaSciezka);
                 }
 
-                PlikNazwa = PlikNazwa + @"\PLU";
-                if (!Directory.Exists(PlikNazwa))
+                KopiaSciezka = KopiaSciezka + @"\PLU";
+                if (!Directory.Exists(KopiaSciezka))
                 {
-                    Directory.CreateDirectory(PlikNazwa);
+                    Directory.CreateDirectory(KopiaSciezka);
                 }
                 else
                 {
                     try
                     {
-                        DirectoryInfo DirectoryRemove = new DirectoryInfo(PlikNazwa);
+                        DirectoryInfo DirectoryRemove = new DirectoryInfo(KopiaSciezka);
                         foreach (System.IO.FileInfo file in DirectoryRemove.GetFiles()) file.Delete();
                     }
                     catch
@@ -1473,7 +1473,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
                         }
                         else
                         {
-                            Plik = PlikNazwa + "\\" + Path.GetFileName(Item.VideoFile);
+                            Plik = KopiaSciezka + "\\" + Path.GetFileName(Item.VideoFile);
                             if (File.Exists(Plik))
                             {
                                 File.Delete(Plik);
@@ -1493,7 +1493,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
                         }
                         else
                         {
-                            Plik = PlikNazwa + "\\" + Path.GetFileName(Item.HtmlFile);
+                            Plik = KopiaSciezka + "\\" + Path.GetFileName(Item.HtmlFile);
                             if (File.Exists(Plik))
                             {
                                 File.Delete(Plik);
@@ -1517,7 +1517,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
                     
                 }
 
-                this._XMLKontroler.Save(PlikNazwa + "\\" + PlikPluPlayListaNazwa);
+                this._XMLKontroler.Save(KopiaSciezka + "\\" + PlikPluPlayListaNazwa);
             }
             catch (Exception ex)
             {
@@ -1534,18 +1534,18 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.SM_ETH
             // Each PLU in a saved item becomes its own entry with that item's media. The key is
             // the PLU number parsed as Int64, so "00012" and "12" give the same key "12".
             Hashtable PlayListAsHashtable = new Hashtable();
-            string PlikNazwa = "";
-            PlikNazwa = this._KonfiguracjaSciezka + "\\PlayListPluTmp";
+            string KopiaSciezka = "";
+            KopiaSciezka = this._KonfiguracjaSciezka + "\\PlayListPluTmp";
             
-            PlikNazwa = PlikNazwa + @"\" + Device.MovieID.ToString();
+            KopiaSciezka = KopiaSciezka + @"\" + Device.MovieID.ToString();
 
-            PlikNazwa = PlikNazwa + @"\PLU";
+            KopiaSciezka = KopiaSciezka + @"\PLU";
             string PlikPluPlayListaNazwa = "PluPlayList.tmp";
             try
             {
-                if (File.Exists(PlikNazwa + @"\" + PlikPluPlayListaNazwa)) {
+                if (File.Exists(KopiaSciezka + @"\" + PlikPluPlayListaNazwa)) {
                     this._XMLKontroler = new XmlDocument();
-                    this._XMLKontroler.Load(PlikNazwa + @"\" + PlikPluPlayListaNazwa);
+                    this._XMLKontroler.Load(KopiaSciezka + @"\" + PlikPluPlayListaNazwa);
                     XmlNode PlyListNazwSekcja = this._XMLKontroler.SelectSingleNode("File");
 
                     string VideoFile = "";
