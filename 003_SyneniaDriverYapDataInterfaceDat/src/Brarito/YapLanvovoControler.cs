@@ -218,17 +218,17 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 pluObiekt.Grupa = pluObiekt.Grupa.Trim();
                 pozycja += dlugosc;
                 // informacje dodatkowe
-                string test2 = string.Empty;
+                string poleTekst = string.Empty;
                 for (int i = 1; i <= 8; i++)
                 {
                     dlugosc = 60;
-                    test2 = lin.Substring(pozycja, dlugosc);
-                    test2 = System.Text.RegularExpressions.Regex.Replace(test2, @"\s+", "");
-                    if (test2.Length > 0)
+                    poleTekst = lin.Substring(pozycja, dlugosc);
+                    poleTekst = System.Text.RegularExpressions.Regex.Replace(poleTekst, @"\s+", "");
+                    if (poleTekst.Length > 0)
                     {
-                        test2 = lin.Substring(pozycja, dlugosc);
-                        test2 = test2.Trim();
-                        pluObiekt.InformacjeDodatkowe.Add(test2);
+                        poleTekst = lin.Substring(pozycja, dlugosc);
+                        poleTekst = poleTekst.Trim();
+                        pluObiekt.InformacjeDodatkowe.Add(poleTekst);
                     }
                     pozycja += dlugosc;
                 }
@@ -236,13 +236,13 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 for (int i = 1; i <= 15; i++)
                 {
                     dlugosc = 60;
-                    test2 = lin.Substring(pozycja, dlugosc);
-                    test2 = System.Text.RegularExpressions.Regex.Replace(test2, @"\s+", "");
-                    if (test2.Length > 0)
+                    poleTekst = lin.Substring(pozycja, dlugosc);
+                    poleTekst = System.Text.RegularExpressions.Regex.Replace(poleTekst, @"\s+", "");
+                    if (poleTekst.Length > 0)
                     {
-                        test2 = lin.Substring(pozycja, dlugosc);
-                        test2 = test2.Trim();
-                        pluObiekt.Skladniki.Add(test2);
+                        poleTekst = lin.Substring(pozycja, dlugosc);
+                        poleTekst = poleTekst.Trim();
+                        pluObiekt.Skladniki.Add(poleTekst);
                     }
                     pozycja += dlugosc;
                 }
@@ -251,37 +251,37 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 start = true;
                 for (int i = pluObiekt.InformacjeDodatkowe.Count; i > 0; i--)
                 {
-                    test2 = pluObiekt.InformacjeDodatkowe[i - 1];
-                    test2 = System.Text.RegularExpressions.Regex.Replace(test2, @"\s+", "");
-                    if ((test2 == "") & start)
+                    poleTekst = pluObiekt.InformacjeDodatkowe[i - 1];
+                    poleTekst = System.Text.RegularExpressions.Regex.Replace(poleTekst, @"\s+", "");
+                    if ((poleTekst == "") & start)
                     {
                         pluObiekt.InformacjeDodatkowe.RemoveAt(i - 1);
                     }
                     else
                     {
                         start = false;
-                        if (test2 == "")
+                        if (poleTekst == "")
                         {
-                            test2 = " ";
-                            pluObiekt.InformacjeDodatkowe[i - 1] = test2;
+                            poleTekst = " ";
+                            pluObiekt.InformacjeDodatkowe[i - 1] = poleTekst;
                         }
                     }
                 }
                 for (int i = pluObiekt.Skladniki.Count; i > 0; i--)
                 {
-                    test2 = pluObiekt.Skladniki[i - 1];
-                    test2 = System.Text.RegularExpressions.Regex.Replace(test2, @"\s+", "");
-                    if ((test2 == "") & start)
+                    poleTekst = pluObiekt.Skladniki[i - 1];
+                    poleTekst = System.Text.RegularExpressions.Regex.Replace(poleTekst, @"\s+", "");
+                    if ((poleTekst == "") & start)
                     {
                         pluObiekt.Skladniki.RemoveAt(i - 1);
                     }
                     else
                     {
                         start = false;
-                        if (test2 == "")
+                        if (poleTekst == "")
                         {
-                            test2 = " ";
-                            pluObiekt.Skladniki[i - 1] = test2;
+                            poleTekst = " ";
+                            pluObiekt.Skladniki[i - 1] = poleTekst;
                         }
                     }
                 }
@@ -389,17 +389,17 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 pluObiekt.Grupa = pluObiekt.Grupa.Trim();
                 pozycja += dlugosc;
                 // informacje dodatkowe
-                string test2 = string.Empty;
+                string poleTekst = string.Empty;
                 for (int i = 1; i <= 8; i++)
                 {
                     dlugosc = 60;
-                    test2 = it.Substring(pozycja, dlugosc);
-                    test2 = System.Text.RegularExpressions.Regex.Replace(test2, @"\s+", "");
-                    if (test2.Length > 0)
+                    poleTekst = it.Substring(pozycja, dlugosc);
+                    poleTekst = System.Text.RegularExpressions.Regex.Replace(poleTekst, @"\s+", "");
+                    if (poleTekst.Length > 0)
                     {
-                        test2 = it.Substring(pozycja, dlugosc);
-                        test2 = test2.Trim();
-                        pluObiekt.InformacjeDodatkowe.Add(test2);
+                        poleTekst = it.Substring(pozycja, dlugosc);
+                        poleTekst = poleTekst.Trim();
+                        pluObiekt.InformacjeDodatkowe.Add(poleTekst);
                     }
                     pozycja += dlugosc;
                 }
@@ -407,13 +407,13 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 for (int i = 1; i <= 15; i++)
                 {
                     dlugosc = 60;
-                    test2 = it.Substring(pozycja, dlugosc);
-                    test2 = System.Text.RegularExpressions.Regex.Replace(test2, @"\s+", "");
-                    if (test2.Length > 0)
+                    poleTekst = it.Substring(pozycja, dlugosc);
+                    poleTekst = System.Text.RegularExpressions.Regex.Replace(poleTekst, @"\s+", "");
+                    if (poleTekst.Length > 0)
                     {
-                        test2 = it.Substring(pozycja, dlugosc);
-                        test2 = test2.Trim();
-                        pluObiekt.Skladniki.Add(test2);
+                        poleTekst = it.Substring(pozycja, dlugosc);
+                        poleTekst = poleTekst.Trim();
+                        pluObiekt.Skladniki.Add(poleTekst);
                     }
                     pozycja += dlugosc;
                 }
@@ -422,37 +422,37 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 start = true;
                 for (int i = pluObiekt.InformacjeDodatkowe.Count; i > 0; i--)
                 {
-                    test2 = pluObiekt.InformacjeDodatkowe[i - 1];
-                    test2 = System.Text.RegularExpressions.Regex.Replace(test2, @"\s+", "");
-                    if ((test2 == "") & start)
+                    poleTekst = pluObiekt.InformacjeDodatkowe[i - 1];
+                    poleTekst = System.Text.RegularExpressions.Regex.Replace(poleTekst, @"\s+", "");
+                    if ((poleTekst == "") & start)
                     {
                         pluObiekt.InformacjeDodatkowe.RemoveAt(i - 1);
                     }
                     else
                     {
                         start = false;
-                        if (test2 == "")
+                        if (poleTekst == "")
                         {
-                            test2 = " ";
-                            pluObiekt.InformacjeDodatkowe[i - 1] = test2;
+                            poleTekst = " ";
+                            pluObiekt.InformacjeDodatkowe[i - 1] = poleTekst;
                         }
                     }
                 }
                 for (int i = pluObiekt.Skladniki.Count; i > 0; i--)
                 {
-                    test2 = pluObiekt.Skladniki[i - 1];
-                    test2 = System.Text.RegularExpressions.Regex.Replace(test2, @"\s+", "");
-                    if ((test2 == "") & start)
+                    poleTekst = pluObiekt.Skladniki[i - 1];
+                    poleTekst = System.Text.RegularExpressions.Regex.Replace(poleTekst, @"\s+", "");
+                    if ((poleTekst == "") & start)
                     {
                         pluObiekt.Skladniki.RemoveAt(i - 1);
                     }
                     else
                     {
                         start = false;
-                        if (test2 == "")
+                        if (poleTekst == "")
                         {
-                            test2 = " ";
-                            pluObiekt.Skladniki[i - 1] = test2;
+                            poleTekst = " ";
+                            pluObiekt.Skladniki[i - 1] = poleTekst;
                         }
                     }
                 }
@@ -573,19 +573,19 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
                         for (int i = tmp_pluskladniki.Skladniki.Count; i > 0; i--)
                         {
-                            string test2 = tmp_pluskladniki.Skladniki[i - 1];
-                            test2 = System.Text.RegularExpressions.Regex.Replace(test2, @"\s+", "");
-                            if ((test2 == "") & start)
+                            string poleTekst = tmp_pluskladniki.Skladniki[i - 1];
+                            poleTekst = System.Text.RegularExpressions.Regex.Replace(poleTekst, @"\s+", "");
+                            if ((poleTekst == "") & start)
                             {
                                 tmp_pluskladniki.Skladniki.RemoveAt(i - 1);
                             }
                             else
                             {
                                 start = false;
-                                if (test2 == "")
+                                if (poleTekst == "")
                                 {
-                                    test2 = " ";
-                                    tmp_pluskladniki.Skladniki[i - 1] = test2;
+                                    poleTekst = " ";
+                                    tmp_pluskladniki.Skladniki[i - 1] = poleTekst;
                                 }
                             }
                         }
@@ -988,19 +988,19 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 start = false;
                 for (int i = pluObiekt.Skladniki.Count; i > 0; i--)
                 {
-                    string test2 = pluObiekt.Skladniki[i - 1];
-                    test2 = System.Text.RegularExpressions.Regex.Replace(test2, @"\s+", "");
-                    if ((test2 == "") & start)
+                    string poleTekst = pluObiekt.Skladniki[i - 1];
+                    poleTekst = System.Text.RegularExpressions.Regex.Replace(poleTekst, @"\s+", "");
+                    if ((poleTekst == "") & start)
                     {
                         pluObiekt.Skladniki.RemoveAt(i - 1);
                     }
                     else
                     {
                         start = false;
-                        if (test2 == "")
+                        if (poleTekst == "")
                         {
-                            test2 = " ";
-                            pluObiekt.Skladniki[i - 1] = test2;
+                            poleTekst = " ";
+                            pluObiekt.Skladniki[i - 1] = poleTekst;
                         }
                     }
                 }
