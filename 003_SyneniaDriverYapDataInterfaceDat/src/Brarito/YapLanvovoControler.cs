@@ -133,7 +133,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
             string linia = null;
 
-            int test = 0;
+            int liczba_linii = 0;
 
             if (_DanePlik == string.Empty)
                 throw new Exception("Brak nazwy dla pliku wejściowego.");
@@ -147,7 +147,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
             while ((linia = plik_csv.ReadLine()) != null)
             {
                 lista_skladnikow.Add(linia);
-                test++;
+                liczba_linii++;
             }
             plik_csv.Close();
 
@@ -302,7 +302,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
             string item = null;
 
-            int test = 0;
+            int liczba_linii = 0;
 
             if (_DanePlik == string.Empty)
                 throw new Exception("Brak nazwy dla pliku wejściowego.");
@@ -317,7 +317,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
             while ((item = file_items.ReadLine()) != null)
             {
                 items.Add(item);
-                test++;
+                liczba_linii++;
             }
             file_items.Close();
             
@@ -482,7 +482,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
             if (!File.Exists(inskladFile))
                 throw new Exception("Brak pliku INSKLAD z danymi wejściowymi.");
 
-            int test = 0;
+            int liczba_linii = 0;
 
             // wczytanie do listy danych inskald - składniki ( kody EAN i składniki)
             lista_plikow.Clear();
@@ -493,7 +493,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 if (linia.Length > 20)
                 {
                     lista_plikow.Add(linia);
-                    test++;
+                    liczba_linii++;
                 }
             }
             plik_insklad.Close();
@@ -615,7 +615,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 if (linia.Length > 20)
                 {
                     lista_plikow.Add(linia);
-                    test++;
+                    liczba_linii++;
                 }
             }
             plik_insscales.Close();
@@ -810,7 +810,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
             if (!File.Exists(inscaleFile))
                 throw new Exception("Brak pliku INSCALES z danymi wejściowymi.");
 
-            int test = 0;
+            int liczba_linii = 0;
 
             // deserializacja pliku do obiektu
             lista_plikow.Clear();
@@ -821,7 +821,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 if (linia.Length > 20)
                 {
                     lista_plikow.Add(linia);
-                    test++;
+                    liczba_linii++;
                 }
             }
             plik_insscales.Close();
