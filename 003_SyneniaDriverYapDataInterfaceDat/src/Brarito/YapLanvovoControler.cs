@@ -129,7 +129,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
         {
             _Dane_Obiekt.Type = YapDataTypes.PLU;
 
-            List<string> lista_skladnikow = new List<string>();
+            List<string> lista_linii = new List<string>();
 
             string linia = null;
 
@@ -146,14 +146,14 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
             StreamReader plik_csv = new StreamReader(_DanePlik, System.Text.Encoding.GetEncoding("Windows-1250"));
             while ((linia = plik_csv.ReadLine()) != null)
             {
-                lista_skladnikow.Add(linia);
+                lista_linii.Add(linia);
                 liczba_linii++;
             }
             plik_csv.Close();
 
             // deserializacja pliku do obiektu
             _Dane_Obiekt.DigiScalesPluList.Clear();
-            foreach (string lin in lista_skladnikow)
+            foreach (string lin in lista_linii)
             {
                 IYapLanvovo_DigiScales_Plu pluObiekt = new YapLanvovo_DigiScales_Plu();
                 int pozycja = 0;
@@ -469,7 +469,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
         {
             _Dane_Obiekt.Type = YapDataTypes.PLU;
 
-            List<string> lista_plikow = new List<string>();
+            List<string> lista_linii = new List<string>();
 
             string inskladFile = Path.GetDirectoryName(_DanePlik) + "\\INSKLAD";
             string inscaleFile = Path.GetDirectoryName(_DanePlik) + "\\INSCALES";
@@ -485,14 +485,14 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
             int liczba_linii = 0;
 
             // wczytanie do listy danych inskald - składniki ( kody EAN i składniki)
-            lista_plikow.Clear();
+            lista_linii.Clear();
             // zaczytanie pliku do listy tekstu
             StreamReader plik_insklad = new StreamReader(inskladFile, System.Text.Encoding.GetEncoding("windows-1250"));
             while ((linia = plik_insklad.ReadLine()) != null)
             {
                 if (linia.Length > 20)
                 {
-                    lista_plikow.Add(linia);
+                    lista_linii.Add(linia);
                     liczba_linii++;
                 }
             }
@@ -511,7 +511,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
             string tmp_plutext;
 
             // deserializacja listy tymczasowych skladników
-            foreach (string lin in lista_plikow)
+            foreach (string lin in lista_linii)
             {
                 int pozycja = 0;
                 int dlugosc = 0;
@@ -607,14 +607,14 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
             }
 
             // deserializacja pliku do obiektu
-            lista_plikow.Clear();
+            lista_linii.Clear();
             // zaczytanie pliku do listy tekstu
             StreamReader plik_insscales = new StreamReader(inscaleFile, System.Text.Encoding.GetEncoding("iso-8859-2"));
             while ((linia = plik_insscales.ReadLine()) != null)
             {
                 if (linia.Length > 20)
                 {
-                    lista_plikow.Add(linia);
+                    lista_linii.Add(linia);
                     liczba_linii++;
                 }
             }
@@ -624,7 +624,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
             List<string> wyWezone = new List<string>();
 
-            foreach (string lin in lista_plikow)
+            foreach (string lin in lista_linii)
             {
                 IYapLanvovo_InScales pluObiekt = new YapLanvovo_InScales();
                 int pozycja = 0;
@@ -801,7 +801,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
         {
             _Dane_Obiekt.Type = YapDataTypes.PLU;
 
-            List<string> lista_plikow = new List<string>();
+            List<string> lista_linii = new List<string>();
 
             string inscaleFile = Path.GetDirectoryName(_DanePlik) + "\\INSCALES.LAST";
 
@@ -813,14 +813,14 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
             int liczba_linii = 0;
 
             // deserializacja pliku do obiektu
-            lista_plikow.Clear();
+            lista_linii.Clear();
             // zaczytanie pliku do listy tekstu
             StreamReader plik_insscales = new StreamReader(inscaleFile, System.Text.Encoding.GetEncoding("Windows-1250"));
             while ((linia = plik_insscales.ReadLine()) != null)
             {
                 if (linia.Length > 20)
                 {
-                    lista_plikow.Add(linia);
+                    lista_linii.Add(linia);
                     liczba_linii++;
                 }
             }
@@ -832,7 +832,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
             List<string> wyWezone = new List<string>();
 
-            foreach (string lin in lista_plikow)
+            foreach (string lin in lista_linii)
             {
                 pluObiekt = new YapLanvovo_InScales();
                 int pozycja = 0;
