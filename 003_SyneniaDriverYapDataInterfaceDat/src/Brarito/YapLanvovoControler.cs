@@ -978,9 +978,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 pluObiekt.ItemName = DeleteSpacesRightSide(pluObiekt.ItemName);
                 for (int i = 0; i < pluObiekt.Skladniki.Count; i++)
                 {
-                    string tmp = pluObiekt.Skladniki[i];
-                    string tmp2 = DeleteSpacesRightSide(tmp);
-                    pluObiekt.Skladniki[i] = tmp2;
+                    pluObiekt.Skladniki[i] = DeleteSpacesRightSide(pluObiekt.Skladniki[i]);
                 }
 
                 // cięcie pustych linni
@@ -1994,8 +1992,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
             string result = Path.GetDirectoryName(_DanePlik);
             string result2 = Path.GetExtension(_DanePlik);
             string result3 = Path.GetFileNameWithoutExtension(_DanePlik);
-            string result4 = string.Empty + result + "\\" + result3 + ".tmp";
-            return result4;
+            return string.Empty + result + "\\" + result3 + ".tmp";
         }
 
         private void ImportujPlayList()
@@ -2246,14 +2243,12 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
         private List<IYapLanvovo_PlayListScreenItem> XMlImportujScreenPlayList(XmlNode XMLSekcja)
         {
-            XmlNode newNode = XMLSekcja;
-
             List<IYapLanvovo_PlayListScreenItem> result = new List<IYapLanvovo_PlayListScreenItem>();
 
             try
             {
                 IYapLanvovo_PlayListScreenItem playListItem;
-                foreach (XmlNode xn in newNode.SelectNodes("Item"))
+                foreach (XmlNode xn in XMLSekcja.SelectNodes("Item"))
                 {
                     playListItem = new YapLanvovo_PlayListScreenItem();
 
@@ -2278,14 +2273,12 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
         private List<IYapLanvovo_PlayListPLUItem> XMlImportujPLUPlayList(XmlNode XMLSekcja)
         {
-            XmlNode newNode = XMLSekcja;
-
             List<IYapLanvovo_PlayListPLUItem> result = new List<IYapLanvovo_PlayListPLUItem>();
 
             try
             {
                 IYapLanvovo_PlayListPLUItem playListItem;
-                foreach (XmlNode xn in newNode.SelectNodes("Item"))
+                foreach (XmlNode xn in XMLSekcja.SelectNodes("Item"))
                 {
                     playListItem = new YapLanvovo_PlayListPLUItem();
 
