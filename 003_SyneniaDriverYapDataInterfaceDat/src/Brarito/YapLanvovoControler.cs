@@ -1989,10 +1989,10 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
         private string GenerujPlikNazwaTmp()
         {
-            string result = Path.GetDirectoryName(_DanePlik);
-            string result2 = Path.GetExtension(_DanePlik);
-            string result3 = Path.GetFileNameWithoutExtension(_DanePlik);
-            return string.Empty + result + "\\" + result3 + ".tmp";
+            string sciezka = Path.GetDirectoryName(_DanePlik);
+            string rozszerzenie = Path.GetExtension(_DanePlik);
+            string nazwa = Path.GetFileNameWithoutExtension(_DanePlik);
+            return string.Empty + sciezka + "\\" + nazwa + ".tmp";
         }
 
         private void ImportujPlayList()
