@@ -1534,34 +1534,34 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 _Temp.AppendChild(deleteblankline);
 
                  TCPPort  = _XMLKontroler.CreateElement("TCPPort");
-                 TCPPort.AppendChild(_XMLKontroler.CreateTextNode(dev.TCPPort.ToString()));
+                 TCPPort.AppendChild(_XMLKontroler.CreateTextNode(dev.TCPPort));
                  _Temp.AppendChild(TCPPort);
 
                 FTPCommandPort   = _XMLKontroler.CreateElement("FTPCommandPort");
-                FTPCommandPort.AppendChild(_XMLKontroler.CreateTextNode(dev.FTPCommandPort.ToString()));
+                FTPCommandPort.AppendChild(_XMLKontroler.CreateTextNode(dev.FTPCommandPort));
                 _Temp.AppendChild(FTPCommandPort);
 
                 FTPDataPortMIN  = _XMLKontroler.CreateElement("FTPDataPortMIN");
-                FTPDataPortMIN.AppendChild(_XMLKontroler.CreateTextNode(dev.FTPDataPortMIN.ToString()));
+                FTPDataPortMIN.AppendChild(_XMLKontroler.CreateTextNode(dev.FTPDataPortMIN));
                 _Temp.AppendChild(FTPDataPortMIN);
 
                 FTPDataPortMAX  = _XMLKontroler.CreateElement("FTPDataPortMAX");
-                FTPDataPortMAX.AppendChild(_XMLKontroler.CreateTextNode(dev.FTPDataPortMAX.ToString()));
+                FTPDataPortMAX.AppendChild(_XMLKontroler.CreateTextNode(dev.FTPDataPortMAX));
                 _Temp.AppendChild(FTPDataPortMAX);
 
                 disPlayList = _XMLKontroler.CreateElement("PlayList");
                 _Temp.AppendChild(disPlayList);
 
                 playListDeviceID = _XMLKontroler.CreateElement("DeviceID");
-                playListDeviceID.AppendChild(_XMLKontroler.CreateTextNode(dev.DeviceID.ToString()));
+                playListDeviceID.AppendChild(_XMLKontroler.CreateTextNode(dev.DeviceID));
                 disPlayList.AppendChild(playListDeviceID);
 
                 displayListDeviceTypeID = _XMLKontroler.CreateElement("DeviceTypeID");
-                displayListDeviceTypeID.AppendChild(_XMLKontroler.CreateTextNode(dev.DeviceTypeID.ToString()));
+                displayListDeviceTypeID.AppendChild(_XMLKontroler.CreateTextNode(dev.DeviceTypeID));
                 disPlayList.AppendChild(displayListDeviceTypeID);
 
                 playListDepartmentID = _XMLKontroler.CreateElement("DepartmentID");
-                playListDepartmentID.AppendChild(_XMLKontroler.CreateTextNode(dev.DepartmentID.ToString()));
+                playListDepartmentID.AppendChild(_XMLKontroler.CreateTextNode(dev.DepartmentID));
                 disPlayList.AppendChild(playListDepartmentID);
 
                 
@@ -2066,7 +2066,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                 }
 
                 // sprawdznie czy istnieje katalog dla urżądzenia
-                backUpPath = backUpPath + "\\" + Device.DeviceID.ToString();
+                backUpPath = backUpPath + "\\" + Device.DeviceID;
                 if (!Directory.Exists(backUpPath))
                 {
                     Directory.CreateDirectory(backUpPath);
@@ -2168,7 +2168,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
             // sciezka pliku tymczasowego i pliku dla plu
             string backUpPath = "";
             backUpPath = _KonfiguracjaSciezka + "\\" + "PlayListPluTmp";
-            backUpPath = backUpPath + "\\" + Device.DeviceID.ToString();
+            backUpPath = backUpPath + "\\" + Device.DeviceID;
             backUpPath = backUpPath + "\\" + "PLU";
 
             string backUpFile = "PluPlayList.tmp";
@@ -3104,7 +3104,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
                     string message = "";
                     message += "Sprawdzenie status online: ";
-                    if ((((double)odebrane / (double)proby) * (double)100) >= 70.00)
+                    if ((((double)odebrane / proby) * 100) >= 70.00)
                     {
                         message += "ONLINE";
                     }
