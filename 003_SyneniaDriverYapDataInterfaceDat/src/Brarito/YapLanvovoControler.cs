@@ -1801,19 +1801,19 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
                     }
                     if(kol.SelectSingleNode("BarCodeOption") != null)
                     {
-                        foreach(XmlNode tmp1 in kol.SelectSingleNode("BarCodeOption").SelectNodes("Item"))
+                        foreach(XmlNode barCodeOptionNode in kol.SelectSingleNode("BarCodeOption").SelectNodes("Item"))
                         {
-                            IYapLanvovo_BarCodeOptionItem tmp2 = new YapLanvovo_BarCodeOptionItem();
-                            tmp2.BarCodeMain = tmp1.SelectSingleNode("ID").InnerText;
-                            if (tmp1.SelectSingleNode("IDAdditional") != null)
+                            IYapLanvovo_BarCodeOptionItem barCodeOption = new YapLanvovo_BarCodeOptionItem();
+                            barCodeOption.BarCodeMain = barCodeOptionNode.SelectSingleNode("ID").InnerText;
+                            if (barCodeOptionNode.SelectSingleNode("IDAdditional") != null)
                             {
-                                if(tmp1.SelectSingleNode("IDAdditional").InnerText != "")
+                                if(barCodeOptionNode.SelectSingleNode("IDAdditional").InnerText != "")
                                 {
-                                    tmp2.BarCodeAdditional = tmp1.SelectSingleNode("IDAdditional").InnerText;
+                                    barCodeOption.BarCodeAdditional = barCodeOptionNode.SelectSingleNode("IDAdditional").InnerText;
                                 }
                             }
-                            tmp2.Prefix = tmp1.SelectSingleNode("Prefix").InnerText;
-                            retValue.BarCodeOptionList.Add(tmp2);
+                            barCodeOption.Prefix = barCodeOptionNode.SelectSingleNode("Prefix").InnerText;
+                            retValue.BarCodeOptionList.Add(barCodeOption);
                         }
                     }
 
