@@ -2199,9 +2199,9 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
                         IYapLanvovo_PlayListPLUItem tmpPlayListPLUItem = null;
 
-                        foreach (XmlNode plight in item.SelectSingleNode("BarcodeList").SelectNodes("Item"))
+                        foreach (XmlNode barcodeItem in item.SelectSingleNode("BarcodeList").SelectNodes("Item"))
                         {
-                            PluText = plight.InnerText;
+                            PluText = barcodeItem.InnerText;
 
                             tmpPlayListPLUItem = new YapLanvovo_PlayListPLUItem();
                             tmpPlayListPLUItem.HtmlFile = URLHtml;
