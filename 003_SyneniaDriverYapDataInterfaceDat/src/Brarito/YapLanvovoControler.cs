@@ -1440,83 +1440,83 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
             _XMLKontroler.AppendChild(masterNode);
 
-            XmlNode _Temp;
+            XmlNode deviceNode;
             XmlNode adr, mod, inter, firm, name, label1, keyboard, id, online, labels1IngradientsMax, groups, grop, deleteblankline;
             XmlNode disPlayList,displayListDeviceTypeID,playListDeviceID, playListDepartmentID;
             XmlNode TCPPort,FTPCommandPort,FTPDataPortMIN,FTPDataPortMAX;
 
             foreach (IYapLanvovo_Device dev in _Dane_Obiekt.DeviceList)
             {
-                _Temp = _XMLKontroler.CreateElement("Device");
+                deviceNode = _XMLKontroler.CreateElement("Device");
 
                 adr = _XMLKontroler.CreateElement("Address");
                 adr.AppendChild(_XMLKontroler.CreateTextNode(dev.Adres));
-                _Temp.AppendChild(adr);
+                deviceNode.AppendChild(adr);
 
                 if (dev.Id == "-1" || dev.Id == "1")
                 {
                     XmlComment comment = _XMLKontroler.CreateComment("UWAGA!!!");
-                    _Temp.AppendChild(comment);
+                    deviceNode.AppendChild(comment);
                     comment = _XMLKontroler.CreateComment("Możliwe wartości dla parametru: Model");
-                    _Temp.AppendChild(comment);
+                    deviceNode.AppendChild(comment);
                     foreach (string li in KonfiguracjaSterownikUrzadzeniaLista())
                     {
                         comment = _XMLKontroler.CreateComment(li);
-                        _Temp.AppendChild(comment);
+                        deviceNode.AppendChild(comment);
                     }
                 }
 
                 mod = _XMLKontroler.CreateElement("Model");
                 mod.AppendChild(_XMLKontroler.CreateTextNode(dev.Model));
-                _Temp.AppendChild(mod);
+                deviceNode.AppendChild(mod);
 
                 if (dev.Id == "-1" || dev.Id == "1")
                 {
                     XmlComment comment = _XMLKontroler.CreateComment("UWAGA!!!");
-                    _Temp.AppendChild(comment);
+                    deviceNode.AppendChild(comment);
                     comment = _XMLKontroler.CreateComment("Możliwe wartości dla parametru: Interface");
-                    _Temp.AppendChild(comment);
+                    deviceNode.AppendChild(comment);
                     foreach (string li in KonfiguracjaSterownikUrzadzeniaInterfaceLista())
                     {
                         comment = _XMLKontroler.CreateComment(li);
-                        _Temp.AppendChild(comment);
+                        deviceNode.AppendChild(comment);
                     }
                 }
 
                 inter = _XMLKontroler.CreateElement("Interface");
                 inter.AppendChild(_XMLKontroler.CreateTextNode(dev.Interface.ToString()));
-                _Temp.AppendChild(inter);
+                deviceNode.AppendChild(inter);
 
                 firm = _XMLKontroler.CreateElement("Firmware");
                 firm.AppendChild(_XMLKontroler.CreateTextNode(dev.Firmware));
-                _Temp.AppendChild(firm);
+                deviceNode.AppendChild(firm);
 
                 name = _XMLKontroler.CreateElement("Name");
                 name.AppendChild(_XMLKontroler.CreateTextNode(dev.Nazwa));
-                _Temp.AppendChild(name);
+                deviceNode.AppendChild(name);
 
                 label1 = _XMLKontroler.CreateElement("LabelsFile");
                 label1.AppendChild(_XMLKontroler.CreateTextNode(dev.EtykietyPlik));
-                _Temp.AppendChild(label1);
+                deviceNode.AppendChild(label1);
 
                 id = _XMLKontroler.CreateElement("ID");
                 id.AppendChild(_XMLKontroler.CreateTextNode(dev.Id));
-                _Temp.AppendChild(id);
+                deviceNode.AppendChild(id);
 
                 keyboard = _XMLKontroler.CreateElement("KeyboardsFile");
                 keyboard.AppendChild(_XMLKontroler.CreateTextNode(dev.KlawiaturaPlik));
-                _Temp.AppendChild(keyboard);
+                deviceNode.AppendChild(keyboard);
 
                 online = _XMLKontroler.CreateElement("OnLine");
                 online.AppendChild(_XMLKontroler.CreateTextNode(dev.OnLine.ToString()));
-                _Temp.AppendChild(online);
+                deviceNode.AppendChild(online);
 
                 labels1IngradientsMax = _XMLKontroler.CreateElement("Label2ConfigEnable");
                 labels1IngradientsMax.AppendChild(_XMLKontroler.CreateTextNode(dev.Etykieta2Aktywna.ToString()));
-                _Temp.AppendChild(labels1IngradientsMax);
+                deviceNode.AppendChild(labels1IngradientsMax);
 
                 groups = _XMLKontroler.CreateElement("Groups");
-                _Temp.AppendChild(groups);
+                deviceNode.AppendChild(groups);
 
                 foreach (string li in dev.GrupaLista)
                 {
@@ -1527,30 +1527,30 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
                 labels1IngradientsMax = _XMLKontroler.CreateElement("Label1IngredientsLineMax");
                 labels1IngradientsMax.AppendChild(_XMLKontroler.CreateTextNode(dev.Etykieta1SkladnikiLinieMax.ToString()));
-                _Temp.AppendChild(labels1IngradientsMax);
+                deviceNode.AppendChild(labels1IngradientsMax);
 
                 deleteblankline = _XMLKontroler.CreateElement("DeleteBlankLine");
                 deleteblankline.AppendChild(_XMLKontroler.CreateTextNode(dev.DeleteBlankLine.ToString()));
-                _Temp.AppendChild(deleteblankline);
+                deviceNode.AppendChild(deleteblankline);
 
                  TCPPort  = _XMLKontroler.CreateElement("TCPPort");
                  TCPPort.AppendChild(_XMLKontroler.CreateTextNode(dev.TCPPort));
-                 _Temp.AppendChild(TCPPort);
+                 deviceNode.AppendChild(TCPPort);
 
                 FTPCommandPort   = _XMLKontroler.CreateElement("FTPCommandPort");
                 FTPCommandPort.AppendChild(_XMLKontroler.CreateTextNode(dev.FTPCommandPort));
-                _Temp.AppendChild(FTPCommandPort);
+                deviceNode.AppendChild(FTPCommandPort);
 
                 FTPDataPortMIN  = _XMLKontroler.CreateElement("FTPDataPortMIN");
                 FTPDataPortMIN.AppendChild(_XMLKontroler.CreateTextNode(dev.FTPDataPortMIN));
-                _Temp.AppendChild(FTPDataPortMIN);
+                deviceNode.AppendChild(FTPDataPortMIN);
 
                 FTPDataPortMAX  = _XMLKontroler.CreateElement("FTPDataPortMAX");
                 FTPDataPortMAX.AppendChild(_XMLKontroler.CreateTextNode(dev.FTPDataPortMAX));
-                _Temp.AppendChild(FTPDataPortMAX);
+                deviceNode.AppendChild(FTPDataPortMAX);
 
                 disPlayList = _XMLKontroler.CreateElement("PlayList");
-                _Temp.AppendChild(disPlayList);
+                deviceNode.AppendChild(disPlayList);
 
                 playListDeviceID = _XMLKontroler.CreateElement("DeviceID");
                 playListDeviceID.AppendChild(_XMLKontroler.CreateTextNode(dev.DeviceID));
@@ -1566,7 +1566,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.Brarito
 
                 
 
-                masterNode.AppendChild(_Temp);
+                masterNode.AppendChild(deviceNode);
             }
 
             _XMLKontroler.Save(_UrzadzeniaKonfiguracjaSciazka);
