@@ -162,10 +162,10 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             sNodeFileGUID.AppendChild(_XMLKontroler.CreateTextNode(Convert.ToString(Guid.NewGuid()).Replace("-", string.Empty)));
             nCurrentNode.AppendChild(sNodeFileGUID);
 
-            var sNodeGUIDFile = _XMLKontroler.CreateElement("CheckSum");
+            var sNodeCheckSum = _XMLKontroler.CreateElement("CheckSum");
             // Written empty on purpose. Import reads it back verbatim into CheckSum.
-            sNodeGUIDFile.AppendChild(_XMLKontroler.CreateTextNode(""));
-            nCurrentNode.AppendChild(sNodeGUIDFile);
+            sNodeCheckSum.AppendChild(_XMLKontroler.CreateTextNode(""));
+            nCurrentNode.AppendChild(sNodeCheckSum);
 
             var nSectionDevice = XMlEksportujSekcjeDevice();
             nCurrentNode.AppendChild(nSectionDevice);
@@ -1173,25 +1173,25 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                         }
                     }
 
-                    XmlNode FreeCode = null;
-                    FreeCode = _XMLKontroler.CreateElement("TemperatureMin");
-                    FreeCode.AppendChild(_XMLKontroler.CreateTextNode(item.TemperatureMin.ToString()));
-                    nItems.AppendChild(FreeCode);
-                    FreeCode = _XMLKontroler.CreateElement("TemperatureMax");
-                    FreeCode.AppendChild(_XMLKontroler.CreateTextNode(item.TemperatureMax.ToString()));
-                    nItems.AppendChild(FreeCode);
+                    XmlNode TemperatureNode = null;
+                    TemperatureNode = _XMLKontroler.CreateElement("TemperatureMin");
+                    TemperatureNode.AppendChild(_XMLKontroler.CreateTextNode(item.TemperatureMin.ToString()));
+                    nItems.AppendChild(TemperatureNode);
+                    TemperatureNode = _XMLKontroler.CreateElement("TemperatureMax");
+                    TemperatureNode.AppendChild(_XMLKontroler.CreateTextNode(item.TemperatureMax.ToString()));
+                    nItems.AppendChild(TemperatureNode);
 
                     XmlNode TemptextNode = null;
                     // The font is written under FontSize, not Font, which matches what import
                     // reads for TemperatureText.
-                    FreeCode = _XMLKontroler.CreateElement("TemperatureText");
+                    TemperatureNode = _XMLKontroler.CreateElement("TemperatureText");
                     TemptextNode = _XMLKontroler.CreateElement("Text");
                     TemptextNode.AppendChild(_XMLKontroler.CreateTextNode(item.TemperatureText.Text));
-                    FreeCode.AppendChild(TemptextNode);
+                    TemperatureNode.AppendChild(TemptextNode);
                     TemptextNode = _XMLKontroler.CreateElement("FontSize");
                     TemptextNode.AppendChild(_XMLKontroler.CreateTextNode(item.TemperatureText.Font));
-                    FreeCode.AppendChild(TemptextNode);
-                    nItems.AppendChild(FreeCode);
+                    TemperatureNode.AppendChild(TemptextNode);
+                    nItems.AppendChild(TemperatureNode);
 
                     returnNode.AppendChild(nItems);
                 }
@@ -2417,10 +2417,10 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                     if ((pElTmp.SelectSingleNode("AdditionalBarcodeFormats") != null) && (pElTmp.SelectSingleNode("AdditionalBarcodeFormats").InnerText != ""))
                     {
-                        XmlNode Tekst = pElTmp.SelectSingleNode("AdditionalBarcodeFormats");
+                        XmlNode pAdditionalBarcodeFormatsNode = pElTmp.SelectSingleNode("AdditionalBarcodeFormats");
 
                         IYapNETAdditionalBarcodeFormatsItem _BarcodeFormatItem = null;
-                        foreach (XmlNode pListaEl in Tekst.SelectNodes("Item"))
+                        foreach (XmlNode pListaEl in pAdditionalBarcodeFormatsNode.SelectNodes("Item"))
                         {
                             _BarcodeFormatItem = new YapNETAdditionalBarcodeFormatsItem();
 
