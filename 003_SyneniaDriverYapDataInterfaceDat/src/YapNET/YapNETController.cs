@@ -1461,7 +1461,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
             List<IYapNETFlexiBarcode> _ReturnData = new List<IYapNETFlexiBarcode>();
 
-            IYapNETFlexiBarcode _PolePLU = null;
+            IYapNETFlexiBarcode _FlexiBarcode = null;
             String Pole = string.Empty;
             XmlNode pElToDebug = null;
             try
@@ -1469,31 +1469,31 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 foreach (XmlNode pElTmp in _XMLSectionTmp.SelectNodes("Item"))
                 {
                     pElToDebug = pElTmp;
-                    _PolePLU = new YapNETFlexiBarcode();
+                    _FlexiBarcode = new YapNETFlexiBarcode();
                     Pole = "BarcodeNumber";
-                    _PolePLU.BarcodeNumber = Convert.ToInt32(pElTmp.SelectSingleNode("BarcodeNumber").InnerText);
+                    _FlexiBarcode.BarcodeNumber = Convert.ToInt32(pElTmp.SelectSingleNode("BarcodeNumber").InnerText);
                     Pole = "FlagType";
-                    _PolePLU.FlagType = pElTmp.SelectSingleNode("FlagType").InnerText;
+                    _FlexiBarcode.FlagType = pElTmp.SelectSingleNode("FlagType").InnerText;
                     Pole = "ItemCodeDigitNumber";
-                    _PolePLU.ItemCodeDigitNumber = Convert.ToInt32(pElTmp.SelectSingleNode("ItemCodeDigitNumber").InnerText);
+                    _FlexiBarcode.ItemCodeDigitNumber = Convert.ToInt32(pElTmp.SelectSingleNode("ItemCodeDigitNumber").InnerText);
                     Pole = "ProgramData1DigitNumber";
-                    _PolePLU.ProgramData1DigitNumber = Convert.ToInt32(pElTmp.SelectSingleNode("ProgramData1DigitNumber").InnerText);
+                    _FlexiBarcode.ProgramData1DigitNumber = Convert.ToInt32(pElTmp.SelectSingleNode("ProgramData1DigitNumber").InnerText);
                     Pole = "ProgramData2DigitNumber";
-                    _PolePLU.ProgramData2DigitNumber = Convert.ToInt32(pElTmp.SelectSingleNode("ProgramData2DigitNumber").InnerText);
+                    _FlexiBarcode.ProgramData2DigitNumber = Convert.ToInt32(pElTmp.SelectSingleNode("ProgramData2DigitNumber").InnerText);
                     Pole = "ProgramData1";
-                    _PolePLU.ProgramData1 = pElTmp.SelectSingleNode("ProgramData1").InnerText;
+                    _FlexiBarcode.ProgramData1 = pElTmp.SelectSingleNode("ProgramData1").InnerText;
                     Pole = "ProgramData2";
-                    _PolePLU.ProgramData2 = pElTmp.SelectSingleNode("ProgramData2").InnerText;
+                    _FlexiBarcode.ProgramData2 = pElTmp.SelectSingleNode("ProgramData2").InnerText;
                     Pole = "FlexiBarcodeDigitNumber";
-                    _PolePLU.FlexiBarcodeDigitNumber = Convert.ToInt32(pElTmp.SelectSingleNode("FlexiBarcodeDigitNumber").InnerText);
+                    _FlexiBarcode.FlexiBarcodeDigitNumber = Convert.ToInt32(pElTmp.SelectSingleNode("FlexiBarcodeDigitNumber").InnerText);
                     Pole = "CheckDigit";
-                    _PolePLU.CheckDigit = pElTmp.SelectSingleNode("CheckDigit").InnerText;
+                    _FlexiBarcode.CheckDigit = pElTmp.SelectSingleNode("CheckDigit").InnerText;
                     Pole = "ProgramData1Shift";
-                    _PolePLU.ProgramData1Shift = pElTmp.SelectSingleNode("ProgramData1Shift").InnerText;
+                    _FlexiBarcode.ProgramData1Shift = pElTmp.SelectSingleNode("ProgramData1Shift").InnerText;
                     Pole = "ProgramData2Shift";
-                    _PolePLU.ProgramData2Shift = pElTmp.SelectSingleNode("ProgramData2Shift").InnerText;
+                    _FlexiBarcode.ProgramData2Shift = pElTmp.SelectSingleNode("ProgramData2Shift").InnerText;
 
-                    _ReturnData.Add(_PolePLU);
+                    _ReturnData.Add(_FlexiBarcode);
                 }
             }
             catch (Exception e)
@@ -1644,23 +1644,23 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
             try
             {
-                IYapNETPluTexts _Polik;
-                IYapDataTextAndFont pClasa;
+                IYapNETPluTexts _PluTexts;
+                IYapDataTextAndFont pBaseDataTextAndFont;
 
                 foreach (XmlNode pXNode in _XMLSectionTmp.SelectNodes("Texts"))
                 {
-                    _Polik = new YapNETPluTexts();
-                    _Polik.TextNumber = Convert.ToInt32(pXNode.SelectSingleNode("Number").InnerText);
+                    _PluTexts = new YapNETPluTexts();
+                    _PluTexts.TextNumber = Convert.ToInt32(pXNode.SelectSingleNode("Number").InnerText);
 
                     foreach (XmlNode pCNode in pXNode.SelectNodes("Item"))
                     {
-                        pClasa = new YapDataTextAndFont();
-                        pClasa.Font = pCNode.SelectSingleNode("Font").InnerText;
-                        pClasa.Text = pCNode.SelectSingleNode("Text").InnerText;
-                        _Polik.TextList.Add(pClasa);
+                        pBaseDataTextAndFont = new YapDataTextAndFont();
+                        pBaseDataTextAndFont.Font = pCNode.SelectSingleNode("Font").InnerText;
+                        pBaseDataTextAndFont.Text = pCNode.SelectSingleNode("Text").InnerText;
+                        _PluTexts.TextList.Add(pBaseDataTextAndFont);
                     }
 
-                    _ReturnData.Add(_Polik);
+                    _ReturnData.Add(_PluTexts);
                 }
             }
             catch (Exception e)
@@ -2486,10 +2486,10 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                         foreach (XmlNode pXNode in pElTmp.SelectSingleNode("TemperatureTexts").SelectNodes("Item"))
                         {
-                            YapDataTextAndFont pClasa = new YapDataTextAndFont();
-                            _YapDataTextAndFontList.Add(pClasa);
-                            pClasa.Text = pXNode.SelectSingleNode("Text").InnerText;
-                            pClasa.Font = pXNode.SelectSingleNode("FontSize").InnerText;
+                            YapDataTextAndFont pTemperatureText = new YapDataTextAndFont();
+                            _YapDataTextAndFontList.Add(pTemperatureText);
+                            pTemperatureText.Text = pXNode.SelectSingleNode("Text").InnerText;
+                            pTemperatureText.Font = pXNode.SelectSingleNode("FontSize").InnerText;
                         }
                     }
 
