@@ -1548,10 +1548,10 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                             // AiCode elements are searched for inside the Field itself. Only
                             // exactly one match is stored. None or several leave Code128Field
                             // unset, with no error.
-                            var t = this.XMlImportujSekcjeAiCode(pElTmpField);
-                            if (t.Count == 1)
+                            var pAiCodeList = this.XMlImportujSekcjeAiCode(pElTmpField);
+                            if (pAiCodeList.Count == 1)
                             {
-                                _BarCodeFormatItem.Code128Field = t[0];
+                                _BarCodeFormatItem.Code128Field = pAiCodeList[0];
                             }
                         }
                     }
@@ -2355,11 +2355,11 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                         // receives an image item with default values, so positions stay in order.
                         try
                         {
-                            Int32 _int = System.Convert.ToInt32(pListaEl.SelectSingleNode("Number").InnerText);
-                            string _string = pListaEl.SelectSingleNode("Image").InnerText;
+                            Int32 _Numer = System.Convert.ToInt32(pListaEl.SelectSingleNode("Number").InnerText);
+                            string _Image = pListaEl.SelectSingleNode("Image").InnerText;
                             
-                            _PolePluImage.Numer = _int;
-                            _PolePluImage.Image = _string;
+                            _PolePluImage.Numer = _Numer;
+                            _PolePluImage.Image = _Image;
                         }
                         catch
                         {
