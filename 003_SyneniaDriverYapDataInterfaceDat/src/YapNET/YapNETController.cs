@@ -2804,7 +2804,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
         {
             // The network controller comes from YapTools. Ping takes the device IP string as
             // stored, with no check here.
-            IYapNetKontroler ykd = new YapToolsController().NetKontroler();
+            IYapNetKontroler netKontroler = new YapToolsController().NetKontroler();
 
             int i = 0;
             int count = 10;
@@ -2820,7 +2820,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                 for (i = 0; i < count; i++)
                 {
-                    if (ykd.Ping(item.IP))
+                    if (netKontroler.Ping(item.IP))
                     {
                         okCount++;
                     }
