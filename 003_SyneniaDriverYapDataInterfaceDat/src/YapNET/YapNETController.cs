@@ -1210,8 +1210,6 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
         /// </summary>
         private void XMLEksportujTekstZCzcionka(List<IYapDataTextAndFont> Lista, XmlNode Sekcja)
         {
-            var nSection = Sekcja;
-
             foreach (var pEl1 in Lista)
             {
                 XmlNode nItem = _XMLKontroler.CreateElement("Item");
@@ -1223,7 +1221,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 nItem.AppendChild(nText);
                 nItem.AppendChild(nFont);
 
-                nSection.AppendChild(nItem);
+                Sekcja.AppendChild(nItem);
             }
         }
 
@@ -1249,14 +1247,11 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
 
 
-            string plik = _DanePlik;
-
-
             this._DaneObiekt = new YapNET_File();
 
 
             _XMLKontroler = new XmlDocument();
-            _XMLKontroler.Load(plik);
+            _XMLKontroler.Load(_DanePlik);
 
             // SelectSingleNode("File") only finds a root element named File. Any other root leaves
             // nFile null, and the next line throws NullReferenceException.
