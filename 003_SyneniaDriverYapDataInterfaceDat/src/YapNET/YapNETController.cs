@@ -240,7 +240,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("FileName");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.FileName.ToString()));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.FileName));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("LogDateTime");
@@ -329,17 +329,17 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                 nValue = this._XMLKontroler.CreateElement("LabelNumber");
                 pElLebel.AppendChild(nValue);
-                nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.LabelNumber.ToString()));
+                nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.LabelNumber));
 
                 nValue = this._XMLKontroler.CreateElement("Width");
                 pElLebel.AppendChild(nValue);
                 // Under a culture with a ',' decimal separator, 50.5 prints as "50,5" and is
                 // written as "50.5". Under an invariant culture the text is already "50.5".
-                nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.Width.ToString().Replace(',','.')));
+                nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.Width.Replace(',','.')));
 
                 nValue = this._XMLKontroler.CreateElement("Height");
                 pElLebel.AppendChild(nValue);
-                nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.Height.ToString().Replace(',', '.')));
+                nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.Height.Replace(',', '.')));
 
                 var pItems = _XMLKontroler.CreateElement("Items");
                 pElLebel.AppendChild(pItems);
@@ -352,7 +352,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                     nValue = _XMLKontroler.CreateElement("FieldName");
                     pElOption.AppendChild(nValue);
-                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.FieldName.ToString()));
+                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.FieldName));
 
                     nValue = _XMLKontroler.CreateElement("X");
                     pElOption.AppendChild(nValue);
@@ -372,7 +372,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                     nValue = _XMLKontroler.CreateElement("Status");
                     pElOption.AppendChild(nValue);
-                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.Status.ToString()));
+                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.Status));
 
                     nValue = _XMLKontroler.CreateElement("Angle");
                     pElOption.AppendChild(nValue);
@@ -384,7 +384,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                     nValue = _XMLKontroler.CreateElement("CharSeparator");
                     pElOption.AppendChild(nValue);
-                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.CharSeparator.ToString()));
+                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.CharSeparator));
 
                     nValue = _XMLKontroler.CreateElement("WordWrap");
                     pElOption.AppendChild(nValue);
@@ -400,11 +400,11 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                     nValue = _XMLKontroler.CreateElement("ImageNumber");
                     pElOption.AppendChild(nValue);
-                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.ImageNumber.ToString()));
+                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.ImageNumber));
 
                     nValue = _XMLKontroler.CreateElement("Font");
                     pElOption.AppendChild(nValue);
-                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.Font.ToString()));
+                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.Font));
 
                     var pElItems = _XMLKontroler.CreateElement("Texts");
                     pElOption.AppendChild(pElItems);
@@ -423,19 +423,19 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                             var node = _XMLKontroler.CreateElement("Font");
 
                             pElItem.AppendChild(nText);
-                            nText.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Text.ToString()));
+                            nText.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Text));
                             pElItem.AppendChild(node);
-                            node.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Font.ToString()));
+                            node.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Font));
                         }
                     }
 
                     nValue = _XMLKontroler.CreateElement("NumberOfDigits");
                     pElOption.AppendChild(nValue);
-                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.NumberOfDigits.ToString()));
+                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.NumberOfDigits));
 
                     nValue = _XMLKontroler.CreateElement("Alignment");
                     pElOption.AppendChild(nValue);
-                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.Alignment.ToString()));
+                    nValue.AppendChild(_XMLKontroler.CreateTextNode(pEle.Alignment));
 
 					// These later fields are optional on import. A file with only the older
 					// elements still loads.
@@ -496,7 +496,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                 nValue = _XMLKontroler.CreateElement("KeySwitch");
                 pElOption.AppendChild(nValue);
-                nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.PresetKeySwitch.ToString()));
+                nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.PresetKeySwitch));
 
                 nValue = _XMLKontroler.CreateElement("Status");
                 pElOption.AppendChild(nValue);
@@ -510,7 +510,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                 nValue = _XMLKontroler.CreateElement("Name");
                 pElOption.AppendChild(nValue);
-                nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.PresetName.ToString()));
+                nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.PresetName));
 
                 nValue = _XMLKontroler.CreateElement("RefererToFile");
                 pElOption.AppendChild(nValue);
@@ -526,7 +526,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                 nValue = _XMLKontroler.CreateElement("SystemFile");
                 pElOption.AppendChild(nValue);
-                nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.SystemFile.ToString()));
+                nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.SystemFile));
 
                 nValue = _XMLKontroler.CreateElement("Border");
                 pElOption.AppendChild(nValue);
@@ -786,27 +786,27 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("TCPPort");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.TCPPort.ToString()));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.TCPPort));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("FTPCommandPort");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.FTPCommandPort.ToString()));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.FTPCommandPort));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("FTPDataPortMIN");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.FTPDataPortMIN.ToString()));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.FTPDataPortMIN));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("FTPDataPortMAX");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.FTPDataPortMAX.ToString()));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.FTPDataPortMAX));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("FtpActiveModeGetExternalIPAddressUrl");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.FtpActiveModeGetExternalIPAddressUrl.ToString()));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.FtpActiveModeGetExternalIPAddressUrl));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("FtpActiveModeIPAddress");
-                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.FtpActiveModeIPAddress.ToString()));
+                nItem.AppendChild(_XMLKontroler.CreateTextNode(item.FtpActiveModeIPAddress));
                 nItems.AppendChild(nItem);
 
                 nItem = _XMLKontroler.CreateElement("FtpActiveModeIPAddressAutoMode");
@@ -846,10 +846,10 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     var nFont = _XMLKontroler.CreateElement("Font");
 
                     // One Item per line, as import reads them.
-                    nText.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Text.ToString()));
+                    nText.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Text));
                     nList.AppendChild(nText);
 
-                    nFont.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Font.ToString()));
+                    nFont.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Font));
                     nList.AppendChild(nFont);
                 }
             }
@@ -895,27 +895,27 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("Label1Format");
-                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.Label1Format.ToString()));
+                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.Label1Format));
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("Label2Format");
-                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.Label2Format.ToString()));
+                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.Label2Format));
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("LabelSubTotal");
-                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.LabelSubTotalFormat.ToString()));
+                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.LabelSubTotalFormat));
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("LabelGrandTotal");
-                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.LabelGrandTotalFormat.ToString()));
+                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.LabelGrandTotalFormat));
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("Labeler");
-                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.Labeler.ToString()));
+                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.Labeler));
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("BarcodeFormat");
-                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.BarcodeFormat.ToString()));
+                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.BarcodeFormat));
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("EAN");
@@ -1080,11 +1080,11 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("VideoFileNamePCScale");
-                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.VideoFileNamePCScale.ToString()));
+                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.VideoFileNamePCScale));
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("HtmlFileNamePCScale");
-                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.HtmlFileNamePCScale.ToString()));
+                    nItem.AppendChild(_XMLKontroler.CreateTextNode(item.HtmlFileNamePCScale));
                     nItems.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("Nutrition");
@@ -1106,7 +1106,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                         #region Custom Name
                         pListElement = _XMLKontroler.CreateElement("CustomName");
                         pListaElement.AppendChild(pListElement);
-                        pListElement.AppendChild(_XMLKontroler.CreateTextNode(pEl.CustomName.ToString()));
+                        pListElement.AppendChild(_XMLKontroler.CreateTextNode(pEl.CustomName));
 
                         #endregion
 
@@ -1145,7 +1145,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                         AdditionalBarcodeFormatsNodeItemNodeItem = _XMLKontroler.CreateElement("Type");
                         AdditionalBarcodeFormatsNodeItem.AppendChild(AdditionalBarcodeFormatsNodeItemNodeItem);
-                        AdditionalBarcodeFormatsNodeItemNodeItem.AppendChild(_XMLKontroler.CreateTextNode(pEl.Type.ToString()));
+                        AdditionalBarcodeFormatsNodeItemNodeItem.AppendChild(_XMLKontroler.CreateTextNode(pEl.Type));
 
 
                         // Code128 and EAN128 entries carry only a Number. Other types carry
@@ -1161,24 +1161,24 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                             AdditionalBarcodeFormatsNodeItemNodeItem = _XMLKontroler.CreateElement("BarcodeFormat");
                             AdditionalBarcodeFormatsNodeItem.AppendChild(AdditionalBarcodeFormatsNodeItemNodeItem);
-                            AdditionalBarcodeFormatsNodeItemNodeItem.AppendChild(_XMLKontroler.CreateTextNode(pEl.BarcodeFormat.ToString()));
+                            AdditionalBarcodeFormatsNodeItemNodeItem.AppendChild(_XMLKontroler.CreateTextNode(pEl.BarcodeFormat));
 
                             AdditionalBarcodeFormatsNodeItemNodeItem = _XMLKontroler.CreateElement("BarcodeContent");
                             AdditionalBarcodeFormatsNodeItem.AppendChild(AdditionalBarcodeFormatsNodeItemNodeItem);
-                            AdditionalBarcodeFormatsNodeItemNodeItem.AppendChild(_XMLKontroler.CreateTextNode(pEl.BarcodeContent.ToString()));
+                            AdditionalBarcodeFormatsNodeItemNodeItem.AppendChild(_XMLKontroler.CreateTextNode(pEl.BarcodeContent));
 
                             AdditionalBarcodeFormatsNodeItemNodeItem = _XMLKontroler.CreateElement("EAN");
                             AdditionalBarcodeFormatsNodeItem.AppendChild(AdditionalBarcodeFormatsNodeItemNodeItem);
-                            AdditionalBarcodeFormatsNodeItemNodeItem.AppendChild(_XMLKontroler.CreateTextNode(pEl.EAN.ToString()));
+                            AdditionalBarcodeFormatsNodeItemNodeItem.AppendChild(_XMLKontroler.CreateTextNode(pEl.EAN));
                         }
                     }
 
                     XmlNode TemperatureNode = null;
                     TemperatureNode = _XMLKontroler.CreateElement("TemperatureMin");
-                    TemperatureNode.AppendChild(_XMLKontroler.CreateTextNode(item.TemperatureMin.ToString()));
+                    TemperatureNode.AppendChild(_XMLKontroler.CreateTextNode(item.TemperatureMin));
                     nItems.AppendChild(TemperatureNode);
                     TemperatureNode = _XMLKontroler.CreateElement("TemperatureMax");
-                    TemperatureNode.AppendChild(_XMLKontroler.CreateTextNode(item.TemperatureMax.ToString()));
+                    TemperatureNode.AppendChild(_XMLKontroler.CreateTextNode(item.TemperatureMax));
                     nItems.AppendChild(TemperatureNode);
 
                     XmlNode TemptextNode = null;
