@@ -312,7 +312,8 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
         /// <summary>
         /// Writes label layouts. Decimal sizes and coordinates are converted to use '.' whatever
-        /// the current culture is. Import reverses this by replacing '.' with ',' before parsing.
+        /// the current culture is. Import reads the item ones back with the invariant culture,
+        /// after replacing ',' with '.'.
         /// </summary>
         private XmlNode XMlEksportujSekcjeLabel()
         {
@@ -333,8 +334,8 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                 nValue = this._XMLKontroler.CreateElement("Width");
                 pElLebel.AppendChild(nValue);
-                // Under a culture with a ',' decimal separator, 50.5 prints as "50,5" and is
-                // written as "50.5". Under an invariant culture the text is already "50.5".
+                // Width and Height are text. A ',' in them is written as '.', so "50,5" becomes
+                // "50.5".
                 nValue.AppendChild(this._XMLKontroler.CreateTextNode(pEl.Width.Replace(',','.')));
 
                 nValue = this._XMLKontroler.CreateElement("Height");
