@@ -988,32 +988,32 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     nItem.AppendChild(_XMLKontroler.CreateTextNode(item.QuantitySymbol));
                     nItems.AppendChild(nItem);
 
-                    XmlNode pElDane = _XMLKontroler.CreateElement("CommodityTexts");
-                    XMLEksportujTekstZCzcionka(item.CommodityTexts, pElDane);
-                    nItems.AppendChild(pElDane);
+                    XmlNode pElCommodityTexts = _XMLKontroler.CreateElement("CommodityTexts");
+                    XMLEksportujTekstZCzcionka(item.CommodityTexts, pElCommodityTexts);
+                    nItems.AppendChild(pElCommodityTexts);
 
                     // LinearlessStatus is added to the text section after the text items. Import
                     // picks it out by name, and the item reader only looks at Item children, so it
                     // is skipped there.
                     nItem = _XMLKontroler.CreateElement("LinearlessStatus");
                     nItem.AppendChild(_XMLKontroler.CreateTextNode(item.CommodityTextsLinearlessStatus.ToString()));
-                    pElDane.AppendChild(nItem);
+                    pElCommodityTexts.AppendChild(nItem);
 
-                    XmlNode pElDane1 = _XMLKontroler.CreateElement("Ingredients");
-                    XMLEksportujTekstZCzcionka(item.Ingredients, pElDane1);
-                    nItems.AppendChild(pElDane1);
+                    XmlNode pElIngredients = _XMLKontroler.CreateElement("Ingredients");
+                    XMLEksportujTekstZCzcionka(item.Ingredients, pElIngredients);
+                    nItems.AppendChild(pElIngredients);
 
                     nItem = _XMLKontroler.CreateElement("LinearlessStatus");
                     nItem.AppendChild(_XMLKontroler.CreateTextNode(item.IngredientsLinearlessStatus.ToString()));
-                    pElDane1.AppendChild(nItem);
+                    pElIngredients.AppendChild(nItem);
 
-                    XmlNode pElDane2 = _XMLKontroler.CreateElement("SpecialMessages");
-                    XMLEksportujTekstZCzcionka(item.SpecialMessages, pElDane2);
-                    nItems.AppendChild(pElDane2);
+                    XmlNode pElSpecialMessages = _XMLKontroler.CreateElement("SpecialMessages");
+                    XMLEksportujTekstZCzcionka(item.SpecialMessages, pElSpecialMessages);
+                    nItems.AppendChild(pElSpecialMessages);
 
                     nItem = _XMLKontroler.CreateElement("LinearlessStatus");
                     nItem.AppendChild(_XMLKontroler.CreateTextNode(item.SpecialMessagesLinearlessStatus.ToString()));
-                    pElDane2.AppendChild(nItem);
+                    pElSpecialMessages.AppendChild(nItem);
 
                     nItem = _XMLKontroler.CreateElement("Images");
                     nItems.AppendChild(nItem);
@@ -2216,9 +2216,9 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
 
             IYapNETPlu _PolePLU;
-            XmlNode pElDane;
-            XmlNode pElDane1;
-            XmlNode pElDane2;
+            XmlNode pElCommodityTexts;
+            XmlNode pElIngredients;
+            XmlNode pElSpecialMessages;
 
             string PluTimeHour = string.Empty;
             XmlNode pElToDebug = null;
@@ -2309,8 +2309,8 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     _PolePLU.QuantitySymbol = pElTmp.SelectSingleNode("QuantitySymbol").InnerText;
 
 
-                    pElDane = pElTmp.SelectSingleNode("CommodityTexts");
-					var lista = this.XMlImportujTekstZCzcianka(pElDane);
+                    pElCommodityTexts = pElTmp.SelectSingleNode("CommodityTexts");
+					var lista = this.XMlImportujTekstZCzcianka(pElCommodityTexts);
 					_PolePLU.CommodityTexts = lista;
 
 					if (pElTmp.SelectSingleNode("CommodityTexts").SelectSingleNode("LinearlessStatus") != null)
@@ -2318,16 +2318,16 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 						_PolePLU.CommodityTextsLinearlessStatus = Convert.ToBoolean(pElTmp.SelectSingleNode("CommodityTexts").SelectSingleNode("LinearlessStatus").InnerText);
                     }
 
-                    pElDane1 = pElTmp.SelectSingleNode("Ingredients");
-                    lista = this.XMlImportujTekstZCzcianka(pElDane1);
+                    pElIngredients = pElTmp.SelectSingleNode("Ingredients");
+                    lista = this.XMlImportujTekstZCzcianka(pElIngredients);
                     _PolePLU.Ingredients = lista;
                     if (pElTmp.SelectSingleNode("Ingredients").SelectSingleNode("LinearlessStatus") != null)
                     {
                         _PolePLU.IngredientsLinearlessStatus = Convert.ToBoolean(pElTmp.SelectSingleNode("Ingredients").SelectSingleNode("LinearlessStatus").InnerText);
                     }
 
-                    pElDane2 = pElTmp.SelectSingleNode("SpecialMessages");
-					lista = this.XMlImportujTekstZCzcianka(pElDane2);
+                    pElSpecialMessages = pElTmp.SelectSingleNode("SpecialMessages");
+					lista = this.XMlImportujTekstZCzcianka(pElSpecialMessages);
 					_PolePLU.SpecialMessages = lista;
 					if (pElTmp.SelectSingleNode("SpecialMessages").SelectSingleNode("LinearlessStatus") != null)
                     {
