@@ -1285,7 +1285,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
             List<IYapNETPlu> pPluList = null;
             List<IYapNETPresetKey> pPresetKeyList = null;
             List<IYapNETLabel> pLabelList = null;
-            IYapNETConfigParams pConfigParamsList = null;
+            IYapNETConfigParams pConfigParams = null;
             List<IYapNETTraceabilityItem> pTraceabilityList = null;
             List<IYapNETPlayList> pPlayList = null;
             List<IYapNETPluTexts> pPluTextsList = null;
@@ -1353,8 +1353,8 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     break;
                 case YapDataTypes.ConfigPrams:
                     pEl = nFile.SelectSingleNode("Data");
-                    pConfigParamsList = this.XMlImportujSekcjeConfigParams(pEl);
-                    this._DaneObiekt.ConfigParams = pConfigParamsList;
+                    pConfigParams = this.XMlImportujSekcjeConfigParams(pEl);
+                    this._DaneObiekt.ConfigParams = pConfigParams;
                     break;
                 case YapDataTypes.Traceability:
                     pEl = nFile.SelectSingleNode("Data");
