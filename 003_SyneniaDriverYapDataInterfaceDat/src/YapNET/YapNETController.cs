@@ -412,9 +412,9 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
 
                     // Empty texts are dropped, so a label item exported with n lines may come back
                     // with fewer. Import applies the same filter on its side.
-                    foreach (IYapDataTextAndFont pEl1 in pEle.TextList)
+                    foreach (IYapDataTextAndFont pTextLine in pEle.TextList)
                     {
-                        if (pEl1.Text != "")
+                        if (pTextLine.Text != "")
                         {
 
                             var pElItem = _XMLKontroler.CreateElement("Item");
@@ -424,9 +424,9 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                             var node = _XMLKontroler.CreateElement("Font");
 
                             pElItem.AppendChild(nText);
-                            nText.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Text));
+                            nText.AppendChild(_XMLKontroler.CreateTextNode(pTextLine.Text));
                             pElItem.AppendChild(node);
-                            node.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Font));
+                            node.AppendChild(_XMLKontroler.CreateTextNode(pTextLine.Font));
                         }
                     }
 
@@ -838,7 +838,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 nItem.AppendChild(_XMLKontroler.CreateTextNode(item.TextNumber.ToString()));
                 nItems.AppendChild(nItem);
 
-                foreach (var pEl1 in item.TextList)
+                foreach (var pTextLine in item.TextList)
                 {
                     XmlNode nList = _XMLKontroler.CreateElement("Item");
                     nItems.AppendChild(nList);
@@ -847,10 +847,10 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                     var nFont = _XMLKontroler.CreateElement("Font");
 
                     // One Item per line, as import reads them.
-                    nText.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Text));
+                    nText.AppendChild(_XMLKontroler.CreateTextNode(pTextLine.Text));
                     nList.AppendChild(nText);
 
-                    nFont.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Font));
+                    nFont.AppendChild(_XMLKontroler.CreateTextNode(pTextLine.Font));
                     nList.AppendChild(nFont);
                 }
             }
@@ -1211,14 +1211,14 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
         /// </summary>
         private void XMLEksportujTekstZCzcionka(List<IYapDataTextAndFont> Lista, XmlNode Sekcja)
         {
-            foreach (var pEl1 in Lista)
+            foreach (var pTextLine in Lista)
             {
                 XmlNode nItem = _XMLKontroler.CreateElement("Item");
                 XmlNode nText = _XMLKontroler.CreateElement("Text");
                 XmlNode nFont = _XMLKontroler.CreateElement("FontSize");
 
-                nText.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Text));
-                nFont.AppendChild(_XMLKontroler.CreateTextNode(pEl1.Font));
+                nText.AppendChild(_XMLKontroler.CreateTextNode(pTextLine.Text));
+                nFont.AppendChild(_XMLKontroler.CreateTextNode(pTextLine.Font));
                 nItem.AppendChild(nText);
                 nItem.AppendChild(nFont);
 
@@ -1841,15 +1841,15 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET
                 // Convert.ToBoolean accepts only "True" or "False", in any case. "1" throws.
                 _ReturnRecord.DateTime = Convert.ToBoolean(pEl.SelectSingleNode("DateTime").InnerText);
 
-                IYapDataTextAndFont pEl1 = new YapDataTextAndFont();
-                pEl1.Text = pEl.SelectSingleNode("ShopName").SelectSingleNode("Line1").SelectSingleNode("Text").InnerText;
-                pEl1.Font = pEl.SelectSingleNode("ShopName").SelectSingleNode("Line1").SelectSingleNode("Font").InnerText;
-                _ReturnRecord.ShopNameLine1 = pEl1;
+                IYapDataTextAndFont pShopNameLine = new YapDataTextAndFont();
+                pShopNameLine.Text = pEl.SelectSingleNode("ShopName").SelectSingleNode("Line1").SelectSingleNode("Text").InnerText;
+                pShopNameLine.Font = pEl.SelectSingleNode("ShopName").SelectSingleNode("Line1").SelectSingleNode("Font").InnerText;
+                _ReturnRecord.ShopNameLine1 = pShopNameLine;
 
-                pEl1 = new YapDataTextAndFont();
-                pEl1.Text = pEl.SelectSingleNode("ShopName").SelectSingleNode("Line2").SelectSingleNode("Text").InnerText;
-                pEl1.Font = pEl.SelectSingleNode("ShopName").SelectSingleNode("Line2").SelectSingleNode("Font").InnerText;
-                _ReturnRecord.ShopNameLine2 = pEl1;
+                pShopNameLine = new YapDataTextAndFont();
+                pShopNameLine.Text = pEl.SelectSingleNode("ShopName").SelectSingleNode("Line2").SelectSingleNode("Text").InnerText;
+                pShopNameLine.Font = pEl.SelectSingleNode("ShopName").SelectSingleNode("Line2").SelectSingleNode("Font").InnerText;
+                _ReturnRecord.ShopNameLine2 = pShopNameLine;
 
                 _ReturnRecord.Password = pEl.SelectSingleNode("Pass").InnerText;
 
