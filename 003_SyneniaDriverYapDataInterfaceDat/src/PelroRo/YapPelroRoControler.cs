@@ -140,12 +140,12 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 			// odczyt danych definicji flexi barcode
 			try
 			{
-				YapNETController _YapPelroRoConroler = new YapNETController();
+				YapNETController _YapNETKontroler = new YapNETController();
 				// ARGS[1] is the flexi barcode file here, while in PLU mode the same position
 				// holds the reference file.
-				_YapPelroRoConroler.DanePlik = _YapArgs.ARGS[1].ToString();
-				_YapPelroRoConroler.Importuj();
-				_Dane_Obiekt.FlexiBarcodeList = ((YapNET.IYapNET_File)_YapPelroRoConroler.DaneObiekt).FlexiBarcodeList;
+				_YapNETKontroler.DanePlik = _YapArgs.ARGS[1].ToString();
+				_YapNETKontroler.Importuj();
+				_Dane_Obiekt.FlexiBarcodeList = ((YapNET.IYapNET_File)_YapNETKontroler.DaneObiekt).FlexiBarcodeList;
 				_Dane_Obiekt.Type = YapDataTypes.FlexiBarcode;
 			}
 			catch (Exception ex)
