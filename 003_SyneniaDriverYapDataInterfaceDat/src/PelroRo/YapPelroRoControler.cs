@@ -329,13 +329,13 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 				}
 				ref_code = wejscie.Substring(0, wejscie.Length - 3);
 				plu_code = wejscie.Substring(wejscie.Length - 3, 3);
-				if (!_PluListTmp.ContainsKey(ref_code.ToString())) {
+				if (!_PluListTmp.ContainsKey(ref_code)) {
 					_PLU_Tmp = new YapPelroRo_PLU();
 					// int.Parse throws on non-digit text, which aborts the rest of the reference
 					// import rather than skipping the line.
 					_PLU_Tmp.PLUCode = int.Parse(plu_code);
 					_PLU_Tmp.ReferenceCode = int.Parse(ref_code);
-					_PluListTmp.Add(ref_code.ToString(), _PLU_Tmp);
+					_PluListTmp.Add(ref_code, _PLU_Tmp);
 				} 
 				else
 				{
@@ -392,10 +392,10 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 					continue;
 				}
 				// jeżeli jest referencja
-				if (_PluListTmp.ContainsKey(_RefID.ToString()))
+				if (_PluListTmp.ContainsKey(_RefID))
 				{
 					// poprawka danych
-					IYapPelroRo_PLU _PLU_Tmp = (IYapPelroRo_PLU)_PluListTmp[_RefID.ToString()];
+					IYapPelroRo_PLU _PLU_Tmp = (IYapPelroRo_PLU)_PluListTmp[_RefID];
 					_PLU_Tmp.Price = _Price;
 					_PLU_Tmp.Name = _Name;
 				}
@@ -544,7 +544,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 				}
 				String OnLine = "";
 				OnLine += "Sprawdzenie status online: ";
-				if (((double)SuccessCount / (double)NRProb) * 100 >= 70)
+				if (((double)SuccessCount / NRProb) * 100 >= 70)
 				{
 					OnLine += "ONLINE";
 					
