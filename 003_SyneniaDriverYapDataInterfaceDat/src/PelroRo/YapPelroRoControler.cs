@@ -197,7 +197,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 					_Message+=' '+ret_tmp;
 				_YapLogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", "", "", _Message);
 			}
-			// odczyt references
+			// odczyt artykułów
 			try
 			{
 				ret_tmp = ImportujArticle();
